@@ -42,7 +42,15 @@ public class BuyOnClick: MonoBehaviour {
 
     public void OnClickYes()
     {
+        if (PlayerPrefs.GetInt("Sound", 0) == 0)
+        {
+            GameObject.FindWithTag("ButtonSound").GetComponent<AudioSource>().Play();
+        }
+        // The dino bought is the one named by the object this script sits on.
+        VariablesManager.ModifyCoins(-coinsNecesarios);
+        VariablesManager.BuyDino(gameObject.name);
 
+        buyMenu.SetActive(false);
     }
 
     public void OnClickNo()

@@ -1,0 +1,150 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace Player
+{
+	/// <summary>Does Unity's part on the phone: registers prefabs and scene layouts, runs frames at 60 per second, feeds input.</summary>
+	public static class Host
+	{
+		public static bool Quit => Engine.QuitRequested;
+
+		public static void Start()
+		{
+			PlayerPrefs.Load();
+			Prefabs.Register();
+			Scenes.Register();
+			SceneManager.LoadScene("Splash");
+			Engine.Frame();
+		}
+
+		public static void Stop() => PlayerPrefs.Save();
+
+		public static void Wait(float seconds)
+		{
+			for (int i = (int)Math.Round(seconds * 60); i > 0 && !Quit; i--) Engine.Frame();
+		}
+
+		/// <summary>One input line, as in the README's table.</summary>
+		public static void Do(string line)
+		{
+			string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (w.Length == 0 || w[0].StartsWith("#")) return;
+			switch (w[0])
+			{
+				case "wait": Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); return;
+				case "click": Click(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
+				case "down": Pointer<IPointerDownHandler>(w[1], (h, d) => h.OnPointerDown(d)); break;
+				case "up": Pointer<IPointerUpHandler>(w[1], (h, d) => h.OnPointerUp(d)); break;
+				case "enter": Pointer<IPointerEnterHandler>(w[1], (h, d) => h.OnPointerEnter(d)); break;
+				case "exit": Pointer<IPointerExitHandler>(w[1], (h, d) => h.OnPointerExit(d)); break;
+				case "swipe": Swipe(w[1], float.Parse(w[2], CultureInfo.InvariantCulture)); break;
+				case "key":
+					Input.PressAndRelease(KeyCode.Escape);
+					Engine.Frame();
+					break;
+				case "hit": Contact(w[1], w[2], "OnCollisionEnter2D"); break;
+				case "leave": Contact(w[1], w[2], "OnCollisionExit2D"); break;
+				case "trigger": Contact(w[1], w[2], "OnTriggerEnter2D"); break;
+				case "answer": if (!AndroidNativeFunctions.Answer(w[1])) Engine.Print("no alert on screen"); break;
+				case "show": Show(); return;
+				default: Engine.Print("unknown action: " + line); return;
+			}
+			if (!Quit) Engine.Frame();
+		}
+
+		static GameObject Find(string name)
+		{
+			var go = Engine.FindActive(name);
+			if (go == null) Engine.Print("no active object " + name);
+			return go;
+		}
+
+		/// <summary>The active button whose On Click calls the method on the object; without one, the object's own button.</summary>
+		static void Click(string objectName, string method, string arg)
+		{
+			var buttons = Engine.ActiveObjects().Select(g => g.GetComponent<Button>()).Where(b => b != null && b.enabled).ToList();
+			var button = buttons.FirstOrDefault(b => b.onClick.persistentCalls.Any(c => Named(c.target, objectName) && c.method == method && (arg == null || c.argument == arg)));
+			var target = Engine.FindActive(objectName);
+			if (button == null && target == null) { Engine.Print("no active object " + objectName); return; }
+			button = button ?? target.GetComponent<Button>();
+			if (button != null && !button.interactable) { Engine.Print(objectName + " is not interactable"); return; }
+			if (button != null && button.onClick.persistentCalls.Count > 0 && button.gameObject != target)
+			{
+				foreach (var c in button.onClick.persistentCalls.ToList()) Call(c.target, c.method, c.argument);
+				button.onClick.Invoke();
+			}
+			else Call(target, method, arg);
+		}
+
+		static bool Named(UnityEngine.Object o, string name) => o != null && (o as GameObject ?? (o as Component)?.gameObject)?.name == name;
+
+		/// <summary>Calls the method on the object (GameObject.SetActive) or on the first of its components that has it.</summary>
+		public static void Call(UnityEngine.Object target, string method, string arg)
+		{
+			var go = target as GameObject ?? ((Component)target).gameObject;
+			if (method == "SetActive" && target is GameObject) { go.SetActive(bool.Parse(arg)); return; }
+			var candidates = target is GameObject ? go.GetComponents<Component>() : new[] { (Component)target };
+			foreach (var c in candidates)
+			{
+				var m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
+					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+				if (m == null) continue;
+				object[] args = arg == null ? new object[0] : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+				try { m.Invoke(c, args); }
+				catch (TargetInvocationException e) { Engine.Fault(e.InnerException); }
+				return;
+			}
+			Engine.Print("no method " + method + " on " + go.name);
+		}
+
+		static readonly Vector2 centre = new Vector2(960, 540);
+
+		static void Pointer<T>(string objectName, Action<T, PointerEventData> send) where T : class
+		{
+			var go = Find(objectName);
+			if (go == null) return;
+			var data = new PointerEventData { position = centre, pressPosition = centre, pointerPress = go };
+			for (var t = go.transform; t != null; t = t.parent)
+			{
+				var handlers = t.gameObject.GetComponents<T>().Where(h => ((Behaviour)(object)h).enabled).ToList();
+				if (handlers.Count == 0) continue;
+				foreach (var h in handlers) Engine.Run(() => send(h, data));
+				return;
+			}
+		}
+
+		static void Swipe(string objectName, float dx)
+		{
+			Pointer<IBeginDragHandler>(objectName, (h, d) => h.OnBeginDrag(d));
+			Pointer<IDragHandler>(objectName, (h, d) => { d.delta = new Vector2(dx, 0); d.position = centre + d.delta; h.OnDrag(d); });
+			Pointer<IEndDragHandler>(objectName, (h, d) => { d.position = centre + new Vector2(dx, 0); h.OnEndDrag(d); });
+		}
+
+		static void Contact(string a, string b, string message)
+		{
+			var ga = Find(a);
+			var gb = Find(b);
+			if (ga == null || gb == null) return;
+			bool trigger = message.StartsWith("OnTrigger");
+			Engine.SendToAll(ga, message, trigger ? (object)Collider(gb) : new Collision2D(gb));
+			if (gb != null) Engine.SendToAll(gb, message, trigger ? (object)Collider(ga) : new Collision2D(ga));
+		}
+
+		static Collider2D Collider(GameObject go) => new Collision2D(go).collider;
+
+		/// <summary>The active scene, each active Text (object name and text), and the coins.</summary>
+		public static void Show()
+		{
+			Engine.Print("scene " + SceneManager.GetActiveScene().name);
+			foreach (var t in Engine.ActiveObjects().SelectMany(g => g.GetComponents<Text>()).Where(t => t.enabled))
+				Engine.Print("  " + t.gameObject.name + ": " + t.text.Replace("\n", " "));
+			Engine.Print("coins " + PlayerPrefs.GetInt("Coins", 0));
+		}
+	}
+}

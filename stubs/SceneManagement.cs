@@ -1,0 +1,97 @@
+// Stand-in for UnityEngine.SceneManagement: a load happens at the end of the frame, everything not kept is destroyed,
+// the host lays out the named scene, then sceneLoaded fires. A scene with no layout is refused as one missing from the build.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace UnityEngine.SceneManagement
+{
+	public struct Scene
+	{
+		public string name { get; internal set; }
+		public int buildIndex { get; internal set; }
+	}
+
+	public enum LoadSceneMode { Single = 0, Additive = 1 }
+
+	public static class SceneManager
+	{
+		static readonly Dictionary<string, Action> layouts = new Dictionary<string, Action>();
+		static readonly List<string> order = new List<string>();
+		static Scene active = new Scene { name = "", buildIndex = -1 };
+		static string pending;
+		static AsyncOperation pendingOp;
+
+		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
+
+		/// <summary>The host's layout of a scene: builds its objects, components and field values.</summary>
+		public static void AddLayout(string name, Action layout)
+		{
+			if (!layouts.ContainsKey(name)) order.Add(name);
+			layouts[name] = layout;
+		}
+
+		public static Scene GetActiveScene() => active;
+
+		public static void LoadScene(string sceneName)
+		{
+			if (Refused(sceneName)) return;
+			pending = sceneName;
+			pendingOp = null;
+		}
+
+		public static void LoadScene(int sceneBuildIndex)
+		{
+			if (sceneBuildIndex < 0 || sceneBuildIndex >= order.Count) { Engine.Print("[scene] scene with build index " + sceneBuildIndex + " couldn't be loaded: not in the build"); return; }
+			LoadScene(order[sceneBuildIndex]);
+		}
+
+		public static AsyncOperation LoadSceneAsync(string sceneName)
+		{
+			var op = new AsyncOperation();
+			if (Refused(sceneName)) return op;
+			pending = sceneName;
+			pendingOp = op;
+			return op;
+		}
+
+		static bool Refused(string sceneName)
+		{
+			if (layouts.ContainsKey(sceneName)) return false;
+			Engine.Print("[scene] Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings");
+			return true;
+		}
+
+		/// <summary>An async load reports 0.9 for one frame, then loads.</summary>
+		internal static void LoadPending()
+		{
+			if (pending == null) return;
+			if (pendingOp != null && pendingOp.progress < 0.9f) { pendingOp.progress = 0.9f; return; }
+			string name = pending;
+			var op = pendingOp;
+			pending = null; pendingOp = null;
+			Engine.Unload();
+			active = new Scene { name = name, buildIndex = order.IndexOf(name) };
+			Engine.Layout(layouts[name]);
+			if (op != null) { op.progress = 1f; op.isDone = true; }
+			sceneLoaded?.Invoke(active, LoadSceneMode.Single);
+		}
+
+		internal static void Reset()
+		{
+			active = new Scene { name = "", buildIndex = -1 };
+			pending = null; pendingOp = null;
+			sceneLoaded = null;
+		}
+	}
+}
+
+namespace UnityEngine
+{
+	public class AsyncOperation : YieldInstruction
+	{
+		public float progress { get; internal set; }
+		public bool isDone { get; internal set; }
+		public bool allowSceneActivation { get; set; } = true;
+	}
+}

@@ -1,0 +1,81 @@
+// Stand-in for UnityEngine.UI, UnityEngine.Events and UnityEngine.EventSystems: the UI components as plain values,
+// the On Click event with the calls a scene file would hold, and the pointer and drag handler interfaces.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+
+	/// <summary>Listeners added in code, and the persistent calls a scene holds (target, method, argument).</summary>
+	public class UnityEvent
+	{
+		readonly List<UnityAction> listeners = new List<UnityAction>();
+		public readonly List<(Object target, string method, string argument)> persistentCalls = new List<(Object, string, string)>();
+		public void AddListener(UnityAction call) => listeners.Add(call);
+		public void RemoveAllListeners() => listeners.Clear();
+		public void AddPersistentCall(Object target, string method, string argument = null) => persistentCalls.Add((target, method, argument));
+		public void Invoke()
+		{
+			foreach (var l in listeners.ToArray()) l();
+		}
+	}
+}
+
+namespace UnityEngine.UI
+{
+	public class Graphic : Behaviour
+	{
+		public Color color = Color.black;
+	}
+
+	public class Text : Graphic
+	{
+		public string text = "";
+		public int fontSize = 14;
+	}
+
+	public class Image : Graphic
+	{
+		public Sprite sprite;
+		public float fillAmount = 1f;
+		public Image() { color = Color.white; }
+	}
+
+	public class Selectable : Behaviour
+	{
+		public bool interactable = true;
+	}
+
+	public class Button : Selectable
+	{
+		public class ButtonClickedEvent : Events.UnityEvent { }
+		public ButtonClickedEvent onClick = new ButtonClickedEvent();
+	}
+
+	public class Slider : Selectable
+	{
+		public float minValue, maxValue = 1f, value;
+	}
+}
+
+namespace UnityEngine.EventSystems
+{
+	public class BaseEventData { }
+
+	public class PointerEventData : BaseEventData
+	{
+		public Vector2 position, pressPosition, delta;
+		public GameObject pointerPress;
+	}
+
+	public interface IEventSystemHandler { }
+	public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+	public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+	public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+	public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
+	public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+	public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
+}
