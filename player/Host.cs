@@ -35,6 +35,7 @@ namespace Player
 		{
 			string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (w.Length == 0 || w[0].StartsWith("#")) return;
+			Engine.StartPending();
 			switch (w[0])
 			{
 				case "wait": Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); return;

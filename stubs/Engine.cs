@@ -159,7 +159,8 @@ namespace UnityEngine
 			EndOfFrame();
 		}
 
-		static void StartPending()
+		/// <summary>Start for the scripts that have not started: before the host's input, as before an Update.</summary>
+		public static void StartPending()
 		{
 			for (var list = Running().Where(b => !b.started).ToList(); list.Count > 0; list = Running().Where(b => !b.started).ToList())
 				foreach (var b in list)
@@ -302,7 +303,7 @@ namespace UnityEngine
 			return go;
 		}
 
-		static readonly HashSet<string> engineOnly = new HashSet<string> { "gameObject", "isDestroyed", "awoken", "started", "coroutines", "parentValue", "children", "persistent", "isAsset", "awakened", "components" };
+		static readonly HashSet<string> engineOnly = new HashSet<string> { "gameObject", "isDestroyed", "awoken", "started", "coroutines", "parentValue", "children", "persistent", "isAsset", "components" };
 
 		/// <summary>Engine components copy all their data; scripts copy what Unity serializes (public or [SerializeField] fields).</summary>
 		static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
@@ -314,7 +315,7 @@ namespace UnityEngine
 				{
 					if (engineOnly.Contains(f.Name) || f.Name.Contains("k__BackingField") && f.Name.Contains("gameObject")) continue;
 					bool serialized = engineType || f.IsPublic || f.GetCustomAttribute<SerializeField>() != null;
-					if (!serialized || f.IsInitOnly || f.IsNotSerialized) continue;
+					if (!serialized || f.IsInitOnly) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 		}
@@ -329,6 +330,10 @@ namespace UnityEngine
 					for (int i = 0; i < na.Length; i++) na.SetValue(Remap(a.GetValue(i), map), i);
 					return na;
 				case Material mat: return mat.Clone();
+				case Events.UnityEvent e:
+					var ne = (Events.UnityEvent)Activator.CreateInstance(e.GetType());
+					foreach (var c in e.persistentCalls) ne.AddPersistentCall((Object)Remap(c.target, map), c.method, c.argument);
+					return ne;
 				default: return v;
 			}
 		}

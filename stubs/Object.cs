@@ -46,7 +46,6 @@ namespace UnityEngine
 		internal bool activeSelfValue = true;
 		internal bool persistent;
 		internal bool isAsset;
-		internal bool awakened;
 		public string tag = "Untagged";
 		public int layer;
 		public Transform transform { get; }

@@ -62,11 +62,11 @@ namespace UnityEngine.SceneManagement
 			return true;
 		}
 
-		/// <summary>An async load reports 0.9 for one frame, then loads.</summary>
+		/// <summary>An async load takes a few frames, its progress rising to 0.9, then loads.</summary>
 		internal static void LoadPending()
 		{
 			if (pending == null) return;
-			if (pendingOp != null && pendingOp.progress < 0.9f) { pendingOp.progress = 0.9f; return; }
+			if (pendingOp != null && pendingOp.progress < 0.89f) { pendingOp.progress = Math.Min(0.9f, pendingOp.progress + 0.3f); return; }
 			string name = pending;
 			var op = pendingOp;
 			pending = null; pendingOp = null;
