@@ -142,9 +142,9 @@ public class TutorialGameController : MonoBehaviour
     {
         if (step == 1)
         {
-            RevivePlayer();
             txtJump.text = string.Empty;
-            SendEnemy(cactus, cactusAhead);
+            cactus.SetActive(false);
+            StartCoroutine(RepeatStep(cactus, cactusAhead));
         }
     }
 
@@ -152,9 +152,20 @@ public class TutorialGameController : MonoBehaviour
     {
         if (step == 3 || step == 4)
         {
-            RevivePlayer();
-            SendEnemy(bird, birdAhead);
+            bird.SetActive(false);
+            StartCoroutine(RepeatStep(bird, birdAhead));
         }
+    }
+
+    /// <summary>
+    /// The hit is called before the player takes its death pose, so the player is revived a second
+    /// later; then the enemy is sent again.
+    /// </summary>
+    IEnumerator RepeatStep(GameObject enemy, float ahead)
+    {
+        yield return new WaitForSeconds(1f);
+        RevivePlayer();
+        SendEnemy(enemy, ahead);
     }
 
     private void SendEnemy(GameObject enemy, float ahead)
