@@ -96,7 +96,6 @@ namespace UnityEngine.Purchasing
 			}
 		}
 
-		internal static void Reset() { }
 
 		/// <summary>Offline, the store stays uninitialized and calls nothing back.</summary>
 		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)

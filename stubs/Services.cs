@@ -19,6 +19,8 @@ namespace UnityEngine
 		public static bool ApprovePurchases;
 		/// <summary>The store's price list.</summary>
 		public static readonly Dictionary<string, string> Prices = new Dictionary<string, string>();
+		static readonly (string id, string price)[] catalogue = { ("coin400", "0.99 €"), ("coin1500", "2.99 €"), ("coin3000", "4.99 €"),
+			("coin6000", "8.99 €"), ("noads", "1.99 €"), ("silverpackage", "3.99 €"), ("goldpackage", "6.99 €") };
 
 		public static readonly List<string> Shown = new List<string>();
 		public static int InterstitialsShown, VideosShown;
@@ -32,18 +34,20 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			Online = true; AdsHeldBack = false; AdResult = ShowResult.Finished; ApprovePurchases = false;
-			Prices.Clear();
-			foreach (var p in new[] { ("coin400", "0.99 €"), ("coin1500", "2.99 €"), ("coin3000", "4.99 €"), ("coin6000", "8.99 €"),
-				("noads", "1.99 €"), ("silverpackage", "3.99 €"), ("goldpackage", "6.99 €") })
-				Prices[p.Item1] = p.Item2;
+			SetPrices();
 			Shown.Clear();
 			InterstitialsShown = VideosShown = 0;
 			AndroidNativeFunctions.Reset();
 			GooglePlayGames.PlayGamesPlatform.Reset();
-			Purchasing.UnityPurchasing.Reset();
 			Advertisement.isInitialized = false;
 		}
 
-		static Services() { Reset(); }
+		static void SetPrices()
+		{
+			Prices.Clear();
+			foreach (var p in catalogue) Prices[p.id] = p.price;
+		}
+
+		static Services() { SetPrices(); }
 	}
 }
