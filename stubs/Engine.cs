@@ -329,6 +329,10 @@ namespace UnityEngine
 					for (int i = 0; i < na.Length; i++) na.SetValue(Remap(a.GetValue(i), map), i);
 					return na;
 				case Material mat: return mat.Clone();
+				case Events.UnityEvent e:
+					var ne = (Events.UnityEvent)Activator.CreateInstance(e.GetType());
+					foreach (var c in e.persistentCalls) ne.AddPersistentCall((Object)Remap(c.target, map), c.method, c.argument);
+					return ne;
 				default: return v;
 			}
 		}
