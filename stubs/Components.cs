@@ -11,7 +11,9 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f;
+		float volumeValue = 1f;
+		/// <summary>Clamped to 0..1, as in Unity.</summary>
+		public float volume { get => volumeValue; set => volumeValue = Mathf.Clamp01(value); }
 		public bool mute, loop;
 		/// <summary>How many times Play was called.</summary>
 		public int plays;
