@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -17,13 +18,63 @@ namespace Player
 		public static void Start()
 		{
 			PlayerPrefs.Load();
-			Prefabs.Register();
-			Scenes.Register();
+			Register();
 			SceneManager.LoadScene("Splash");
 			Engine.Frame();
 		}
 
+		/// <summary>The prefabs, the scene layouts and the contacts the host delivers by itself.</summary>
+		public static void Register()
+		{
+			Prefabs.Register();
+			Scenes.Register();
+			sweepers.Clear();
+			inside.Clear();
+			primed.Clear();
+			Engine.Contacts = Sweep;
+		}
+
 		public static void Stop() => PlayerPrefs.Save();
+
+		static readonly List<GameObject> sweepers = new List<GameObject>();
+		static readonly HashSet<(GameObject, GameObject)> inside = new HashSet<(GameObject, GameObject)>();
+
+		static readonly HashSet<GameObject> primed = new HashSet<GameObject>();
+
+		/// <summary>
+		/// A screen-edge trigger that the camera carries past what it leaves behind (the pools' recyclers): the host
+		/// delivers its trigger contacts itself, when a collider's box comes into its box (what lies there from the
+		/// start, like the ground, never comes in). Every other contact comes from the input lines.
+		/// </summary>
+		public static void Sweeps(GameObject trigger) => sweepers.Add(trigger);
+
+		static void Sweep()
+		{
+			sweepers.RemoveAll(s => s == null);
+			inside.RemoveWhere(p => p.Item1 == null || p.Item2 == null);
+			foreach (var s in sweepers.Where(s => s.activeInHierarchy).ToList())
+				foreach (var go in Engine.ActiveObjects().Where(g => g != s && g.GetComponents<Collider2D>().Any(c => c.enabled)).ToList())
+				{
+					if (s == null || go == null) continue;
+					if (!Overlap(Box(s), Box(go))) { inside.Remove((s, go)); continue; }
+					if (!inside.Add((s, go)) || !primed.Contains(s)) continue;
+					Engine.SendToAll(go, "OnTriggerEnter2D", Collider(s));
+					if (s != null && go != null) Engine.SendToAll(s, "OnTriggerEnter2D", Collider(go));
+				}
+			primed.UnionWith(sweepers);
+		}
+
+		static Bounds Box(GameObject go)
+		{
+			var box = go.GetComponent<BoxCollider2D>();
+			var sprite = go.GetComponent<SpriteRenderer>();
+			Vector3 scale = go.transform.localScale;
+			if (box != null) return new Bounds(go.transform.position + (Vector3)box.offset, new Vector3(box.size.x * scale.x, box.size.y * scale.y, 0));
+			return sprite != null ? sprite.bounds : new Bounds(go.transform.position, scale);
+		}
+
+		static bool Overlap(Bounds a, Bounds b)
+			=> a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y;
 
 		public static void Wait(float seconds)
 		{

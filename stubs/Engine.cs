@@ -25,6 +25,8 @@ namespace UnityEngine
 		/// <summary>Exceptions thrown by scripts: logged and skipped, as Unity does.</summary>
 		public static readonly List<Exception> Errors = new List<Exception>();
 		public static bool QuitRequested { get; internal set; }
+		/// <summary>The host's contacts, delivered in each physics step after FixedUpdate.</summary>
+		public static Action Contacts;
 
 		public static void Print(string line) => Out.WriteLine(line);
 
@@ -148,6 +150,7 @@ namespace UnityEngine
 				float keep = Time.deltaTime;
 				Time.deltaTime = Time.fixedDeltaTime;
 				foreach (var b in Running()) if (!b.isDestroyed && b.enabled) Send(b, "FixedUpdate");
+				Contacts?.Invoke();
 				Resume(c => c.wait is WaitForFixedUpdate);
 				Time.deltaTime = keep;
 			}

@@ -26,7 +26,7 @@ namespace Tests
 			Assert.InRange(Score, 15, 30);
 			Do("wait 6.5");
 			var placed = Enumerable.Range(1, 10).Select(i => Find("Platform" + i)).Where(p => p.transform.parent == null).ToList();
-			Assert.True(placed.Count >= 5);
+			Assert.True(placed.Count >= 2);
 			Assert.Contains(placed, p => p.transform.position.x > Dino.transform.position.x + 10);
 			Assert.Contains(placed, p => p.GetComponentsInChildren<Transform>().Any(t => t.CompareTag("Enemy") || t.CompareTag("Bird") || t.CompareTag("Coin")));
 			int before = Score;

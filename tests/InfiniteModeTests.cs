@@ -13,18 +13,6 @@ namespace Tests
 		static int Score => int.Parse(TextOf("TxtScore"));
 		bool Opened(string scene) => Scene == scene || Output.Contains("Scene '" + scene + "'");
 
-		/// <summary>Lets the run go on as a person watches it: each enemy gone past the left edge goes back to the pool through that edge's trigger.</summary>
-		void Run(int seconds)
-		{
-			for (int s = 0; s < seconds; s++)
-			{
-				Do("wait 1");
-				float left = Find("Main Camera").transform.position.x - 12;
-				foreach (var e in enemies)
-					if (Find(e).transform.parent == null && Find(e).transform.position.x < left) Do("trigger " + e + " EnemyToParent");
-			}
-		}
-
 		[Fact]
 		public void RunScoresByStagesBringsEnemiesCoinsAndNightAndCountsJumpsAndCrouches()
 		{
@@ -39,7 +27,7 @@ namespace Tests
 			Assert.Equal(2, Get<AudioSource>("JumpSound").plays); // the tap in the air jumps on landing
 			Assert.Equal(new[] { "WalkingToBending", "BendingToWalking" }, Get<Animator>("Dino(Clone)").triggers.GetRange(Get<Animator>("Dino(Clone)").triggers.Count - 2, 2));
 
-			Run(16);
+			Do("wait 16");
 			Assert.NotNull(Find("Moon"));
 			Assert.Equal(Color.white, Get<Text>("TxtScore").color);
 			Assert.Equal(Color.white, Get<Text>("PauseText").color);
@@ -62,7 +50,7 @@ namespace Tests
 		{
 			PlayerPrefs.SetInt("BestScore", 2100);
 			Load("InfiniteMode");
-			Run(10);
+			Do("wait 10");
 			Do("hit Dino(Clone) CactusOne1");
 			int score = int.Parse(TextOf("Score"));
 			Assert.InRange(score, 505, 540);
@@ -99,7 +87,7 @@ namespace Tests
 			Assert.Equal(2, PlayerPrefs.GetInt("ShowAd"));
 
 			Do("click GameController OnClickRestart");
-			Run(3);
+			Do("wait 3");
 			Do("hit Dino(Clone) CactusOne1");
 			Do("click ContinueInfiniteModeMenu(Clone) OnClickNo");
 			Assert.Null(Find("ContinueInfiniteModeMenu(Clone)"));
@@ -107,7 +95,7 @@ namespace Tests
 			Assert.Equal(2, PlayerPrefs.GetInt("ShowAd"));
 
 			Do("click GameController OnClickRestart");
-			Run(3);
+			Do("wait 3");
 			Do("hit Dino(Clone) CactusOne1");
 			Assert.Null(Find("ContinueInfiniteModeMenu(Clone)"));
 			Assert.Equal(4, PlayerPrefs.GetInt("ShowAd"));
@@ -115,7 +103,7 @@ namespace Tests
 			string threeMinutesAgo = DateTime.Now.AddMinutes(-3.1).ToBinary().ToString();
 			PlayerPrefs.SetString("TimeInfiniteMode", threeMinutesAgo);
 			Do("click GameController OnClickRestart");
-			Run(3);
+			Do("wait 3");
 			Do("hit Dino(Clone) CactusOne1");
 			Assert.NotNull(Find("ContinueInfiniteModeMenu(Clone)"));
 

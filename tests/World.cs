@@ -30,8 +30,7 @@ namespace Tests
 			foreach (var f in initial) f.Key.SetValue(null, f.Value);
 			Engine.Reset();
 			Engine.Out = output;
-			Prefabs.Register();
-			Scenes.Register();
+			Host.Register();
 		}
 
 		static Dictionary<FieldInfo, object> Snapshot()

@@ -26,8 +26,8 @@ namespace Player
 			var camera = Camera();
 			camera.Add<CameraMove>();
 			Obj("Background", camera, "Background", 0, 0, 20).Add<MeshRenderer>().gameObject.Add<MoveBackground>();
-			Obj("FloorRecycler", camera, null, -20, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<EnemyToParentArmageddon>();
-			Obj("Activator", camera, "ActivatePolygonColliders", 12, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<ActivatePolygonColliders>();
+			Host.Sweeps(Obj("FloorRecycler", camera, null, -26, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<EnemyToParentArmageddon>().gameObject);
+			Host.Sweeps(Obj("Activator", camera, "ActivatePolygonColliders", 12, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<ActivatePolygonColliders>().gameObject);
 
 			// Free platforms wait under the camera, hidden, as ReiniciarPlataformas leaves them. Nothing falls here, so each
 			// platform's box reaches up to the height the dino runs at (its feet at y -0.9) from any spawn height.
@@ -36,7 +36,7 @@ namespace Player
 			for (int i = 0; i < 10; i++)
 			{
 				float w = platformWidths[i];
-				var p = Obj("Platform" + (i + 1), camera, "Floor", -30, -3, 10);
+				var p = Obj("Platform" + (i + 1), camera, "Floor", -45, -3, 10);
 				p.layer = LayerMask.NameToLayer("Floor");
 				p.Add<SpriteRenderer>(s => { s.sprite = Blank; s.size = new Vector2(w, 1); s.enabled = false; });
 				p.Add<BoxCollider2D>(b => b.size = new Vector2(w, 7));
