@@ -259,7 +259,7 @@ namespace UnityEngine
 
 		// ---- Instantiate: a deep copy whose references into the copied hierarchy point at the copies ----
 
-		internal static T Instantiate<T>(T original, Vector3? position, Transform parent, object unused) where T : Object
+		internal static T Instantiate<T>(T original, Vector3? position, Transform parent) where T : Object
 		{
 			if (original is null) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject src = original as GameObject ?? ((Component)(Object)original).gameObject;
@@ -306,7 +306,7 @@ namespace UnityEngine
 			return go;
 		}
 
-		static readonly HashSet<string> engineOnly = new HashSet<string> { "gameObject", "isDestroyed", "awoken", "started", "coroutines", "parentValue", "children", "persistent", "isAsset", "components" };
+		static readonly HashSet<string> engineOnly = new HashSet<string> { "<gameObject>k__BackingField", "isDestroyed", "awoken", "started", "coroutines", "parentValue", "children", "persistent", "isAsset", "components" };
 
 		/// <summary>Engine components copy all their data; scripts copy what Unity serializes (public or [SerializeField] fields).</summary>
 		static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
@@ -316,7 +316,7 @@ namespace UnityEngine
 			for (var t = from.GetType(); t != null && t != typeof(Object); t = t.BaseType)
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (engineOnly.Contains(f.Name) || f.Name.Contains("k__BackingField") && f.Name.Contains("gameObject")) continue;
+					if (engineOnly.Contains(f.Name)) continue;
 					bool serialized = engineType || f.IsPublic || f.GetCustomAttribute<SerializeField>() != null;
 					if (!serialized || f.IsInitOnly) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));

@@ -31,13 +31,13 @@ namespace UnityEngine
 			if (go != null) go.transform.root.gameObject.persistent = true;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object => Engine.Instantiate(original, null, null, null);
+		public static T Instantiate<T>(T original) where T : Object => Engine.Instantiate(original, null, null);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-			=> Engine.Instantiate(original, position, null, null);
+			=> Engine.Instantiate(original, position, null);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-			=> Engine.Instantiate(original, position, parent, null);
+			=> Engine.Instantiate(original, position, parent);
 		public static T Instantiate<T>(T original, Transform parent) where T : Object
-			=> Engine.Instantiate(original, null, parent, null);
+			=> Engine.Instantiate(original, null, parent);
 	}
 
 	public sealed class GameObject : Object
