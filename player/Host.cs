@@ -127,10 +127,7 @@ namespace Player
 			button = button ?? target.GetComponent<Button>();
 			if (button != null && !button.interactable) { Engine.Print(objectName + " is not interactable"); return; }
 			if (button != null && button.onClick.persistentCalls.Count > 0 && button.gameObject != target)
-			{
 				foreach (var c in button.onClick.persistentCalls.ToList()) Call(c.target, c.method, c.argument);
-				button.onClick.Invoke();
-			}
 			else Call(target, method, arg);
 		}
 

@@ -6,21 +6,15 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public sealed class AudioClip : Object { }
-
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		float volumeValue = 1f;
 		/// <summary>Clamped to 0..1, as in Unity.</summary>
 		public float volume { get => volumeValue; set => volumeValue = Mathf.Clamp01(value); }
-		public bool mute, loop;
+		public bool loop;
 		/// <summary>How many times Play was called.</summary>
 		public int plays;
-		public bool isPlaying { get; private set; }
-		public void Play() { plays++; isPlaying = true; }
-		public void Stop() => isPlaying = false;
-		public void Pause() => isPlaying = false;
+		public void Play() => plays++;
 	}
 
 	/// <summary>Keeps the triggers set (in order) and the bools; no animation is played.</summary>
@@ -30,21 +24,16 @@ namespace UnityEngine
 		public readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public float speed = 1f;
 		public void SetTrigger(string name) => triggers.Add(name);
-		public void ResetTrigger(string name) => triggers.Remove(name);
 		public void SetBool(string name, bool value) => bools[name] = value;
-		public bool GetBool(string name) => bools.TryGetValue(name, out var b) && b;
 		public void Rebind() { triggers.Clear(); bools.Clear(); }
 	}
-
-	public enum RigidbodyType2D { Dynamic = 0, Kinematic = 1, Static = 2 }
 
 	/// <summary>Keeps velocity and gravity; there is no simulation, so nothing moves by itself.</summary>
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
 		public float gravityScale = 1f;
-		public bool isKinematic, simulated = true;
-		public RigidbodyType2D bodyType;
+		public bool isKinematic;
 		public void MovePosition(Vector2 position) => transform.position = new Vector3(position.x, position.y, transform.position.z);
 	}
 
@@ -70,7 +59,6 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public Material material = new Material();
-		public int sortingOrder;
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -87,7 +75,6 @@ namespace UnityEngine
 		public Sprite sprite;
 		public Color color = Color.white;
 		public Vector2 size = new Vector2(1, 1);
-		public bool flipX;
 		public Bounds bounds => new Bounds(transform.position, new Vector3(size.x * transform.localScale.x, size.y * transform.localScale.y, 0));
 	}
 
@@ -146,8 +133,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 5f;
-		public Color backgroundColor = Color.black;
 		/// <summary>The first active camera tagged MainCamera.</summary>
 		public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 	}

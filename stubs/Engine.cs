@@ -138,7 +138,6 @@ namespace UnityEngine
 		{
 			Input.BeginFrame();
 			Time.frameCount++;
-			Time.unscaledDeltaTime = dt;
 			Time.realtimeSinceStartup += dt;
 			Time.deltaTime = dt;
 			Time.time += dt;
@@ -428,6 +427,4 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)] public class PropertyAttribute : Attribute { }
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
 	public sealed class SpaceAttribute : PropertyAttribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
 }

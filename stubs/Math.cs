@@ -24,31 +24,22 @@ namespace UnityEngine
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 one => new Vector3(1, 1, 1);
 		public static Vector3 left => new Vector3(-1, 0, 0);
-		public static Vector3 right => new Vector3(1, 0, 0);
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 		public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 		public static Vector3 operator *(float d, Vector3 a) => a * d;
 		public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
-		public static bool operator ==(Vector3 a, Vector3 b) => (a - b).sqrMagnitude < 1e-10f;
+		/// <summary>Approximate, as in Unity.</summary>
+		public static bool operator ==(Vector3 a, Vector3 b) { Vector3 d = a - b; return d.x * d.x + d.y * d.y + d.z * d.z < 1e-10f; }
 		public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
 		public override bool Equals(object o) => o is Vector3 v && this == v;
 		public override int GetHashCode() => HashCode.Combine(x, y, z);
-		public float sqrMagnitude => x * x + y * y + z * z;
-		public float magnitude => (float)Math.Sqrt(sqrMagnitude);
-		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 		/// <summary>Clamped to 0..1, as in Unity.</summary>
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
 			t = Mathf.Clamp01(t);
 			return a + (b - a) * t;
-		}
-		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDelta)
-		{
-			Vector3 d = target - current;
-			float m = d.magnitude;
-			return (m <= maxDelta || m == 0f) ? target : current + d / m * maxDelta;
 		}
 		public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
 	}
@@ -65,7 +56,6 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color white => new Color(1, 1, 1);
 		public static Color black => new Color(0, 0, 0);
-		public static Color clear => new Color(0, 0, 0, 0);
 		public static Color Lerp(Color a, Color b, float t)
 		{
 			t = Mathf.Clamp01(t);
@@ -90,8 +80,5 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Clamp01(float v) => v < 0 ? 0 : (v > 1 ? 1 : v);
-		public static float Clamp(float v, float min, float max) => v < min ? min : (v > max ? max : v);
-		public static float Abs(float v) => Math.Abs(v);
-		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 	}
 }

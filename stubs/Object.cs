@@ -133,7 +133,6 @@ namespace UnityEngine
 		public Vector3 localPosition;
 		public Vector3 localScale = Vector3.one;
 		public Quaternion rotation = Quaternion.identity;
-		public Quaternion localRotation = Quaternion.identity;
 
 		public Vector3 position
 		{
@@ -163,11 +162,7 @@ namespace UnityEngine
 		}
 
 		public Transform root => parentValue == null ? this : parentValue.root;
-		public int childCount => children.Count;
-		public Transform GetChild(int i) => children[i];
-		public Transform Find(string n) => children.FirstOrDefault(c => c.name == n);
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
-		public void Translate(Vector3 v) => position += v;
 	}
 
 	public class Behaviour : Component
@@ -187,7 +182,6 @@ namespace UnityEngine
 				}
 			}
 		}
-		public bool isActiveAndEnabled => enabledValue && gameObject.activeInHierarchy;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -205,6 +199,5 @@ namespace UnityEngine
 		{
 			foreach (var c in coroutines.ToList()) c.Stop();
 		}
-		public static void print(object message) => Debug.Log(message);
 	}
 }

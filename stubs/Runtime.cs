@@ -13,39 +13,35 @@ namespace UnityEngine
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; } = 1f / 60f;
 		public static float smoothDeltaTime => deltaTime;
-		public static float unscaledDeltaTime { get; internal set; } = 1f / 60f;
 		public static float realtimeSinceStartup { get; internal set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static int frameCount { get; internal set; }
-		internal static void Reset() { time = 0; realtimeSinceStartup = 0; frameCount = 0; deltaTime = unscaledDeltaTime = 1f / 60f; }
+		internal static void Reset() { time = 0; realtimeSinceStartup = 0; frameCount = 0; deltaTime = 1f / 60f; }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	/// <summary>Keys are pressed by the host: down in one frame, up in the next.</summary>
 	public static class Input
 	{
 		static readonly Queue<KeyCode> queued = new Queue<KeyCode>();
-		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
 		static KeyCode held;
 		public static bool multiTouchEnabled { get; set; } = true;
 
 		public static void PressAndRelease(KeyCode key) => queued.Enqueue(key);
-		public static bool Busy => queued.Count > 0 || held != KeyCode.None;
 
 		internal static void BeginFrame()
 		{
-			down.Clear(); up.Clear();
+			up.Clear();
 			if (held != KeyCode.None) { up.Add(held); held = KeyCode.None; }
-			else if (queued.Count > 0) { held = queued.Dequeue(); down.Add(held); }
+			else if (queued.Count > 0) held = queued.Dequeue();
 		}
-		internal static void Reset() { queued.Clear(); down.Clear(); up.Clear(); held = KeyCode.None; multiTouchEnabled = true; }
+		internal static void Reset() { queued.Clear(); up.Clear(); held = KeyCode.None; multiTouchEnabled = true; }
 
 		static KeyCode Parse(string name) => Enum.TryParse<KeyCode>(name, true, out var k) ? k : throw new ArgumentException("Input Key named: " + name + " is unknown");
 		public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 		public static bool GetKeyUp(string name) => up.Contains(Parse(name));
-		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-		public static bool GetKeyDown(string name) => down.Contains(Parse(name));
 	}
 
 	public static class Random
@@ -119,7 +115,6 @@ namespace UnityEngine
 		class Store
 		{
 			public Dictionary<string, int> ints { get; set; } = new Dictionary<string, int>();
-			public Dictionary<string, float> floats { get; set; } = new Dictionary<string, float>();
 			public Dictionary<string, string> strings { get; set; } = new Dictionary<string, string>();
 		}
 		static Store store;
@@ -136,18 +131,15 @@ namespace UnityEngine
 		public static void Load() => store = LoadFile();
 		internal static void Reset() => store = new Store();
 
-		static void Drop(string key) { Data.ints.Remove(key); Data.floats.Remove(key); Data.strings.Remove(key); }
+		static void Drop(string key) { Data.ints.Remove(key); Data.strings.Remove(key); }
 		public static int GetInt(string key) => GetInt(key, 0);
 		public static int GetInt(string key, int defaultValue) => Data.ints.TryGetValue(key, out var v) ? v : defaultValue;
 		public static void SetInt(string key, int value) { Drop(key); Data.ints[key] = value; }
-		public static float GetFloat(string key, float defaultValue = 0f) => Data.floats.TryGetValue(key, out var v) ? v : defaultValue;
-		public static void SetFloat(string key, float value) { Drop(key); Data.floats[key] = value; }
 		public static string GetString(string key) => GetString(key, "");
 		public static string GetString(string key, string defaultValue) => Data.strings.TryGetValue(key, out var v) ? v : defaultValue;
 		public static void SetString(string key, string value) { Drop(key); Data.strings[key] = value; }
-		public static bool HasKey(string key) => Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key);
+		public static bool HasKey(string key) => Data.ints.ContainsKey(key) || Data.strings.ContainsKey(key);
 		public static void DeleteKey(string key) => Drop(key);
-		public static void DeleteAll() => store = new Store();
 		public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(Data, new JsonSerializerOptions { WriteIndented = true }));
 	}
 
@@ -157,11 +149,5 @@ namespace UnityEngine
 		/// <summary>The host registers each prefab under its path.</summary>
 		public static void Register(string path, Object asset) => assets[path] = asset;
 		public static Object Load(string path) => assets.TryGetValue(path, out var a) ? a : null;
-	}
-
-	public static class Screen
-	{
-		public static int width => 1920;
-		public static int height => 1080;
 	}
 }

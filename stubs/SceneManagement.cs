@@ -9,7 +9,6 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public string name { get; internal set; }
-		public int buildIndex { get; internal set; }
 	}
 
 	public enum LoadSceneMode { Single = 0, Additive = 1 }
@@ -17,8 +16,7 @@ namespace UnityEngine.SceneManagement
 	public static class SceneManager
 	{
 		static readonly Dictionary<string, Action> layouts = new Dictionary<string, Action>();
-		static readonly List<string> order = new List<string>();
-		static Scene active = new Scene { name = "", buildIndex = -1 };
+		static Scene active = new Scene { name = "" };
 		static string pending;
 		static AsyncOperation pendingOp;
 
@@ -27,7 +25,6 @@ namespace UnityEngine.SceneManagement
 		/// <summary>The host's layout of a scene: builds its objects, components and field values.</summary>
 		public static void AddLayout(string name, Action layout)
 		{
-			if (!layouts.ContainsKey(name)) order.Add(name);
 			layouts[name] = layout;
 		}
 
@@ -38,12 +35,6 @@ namespace UnityEngine.SceneManagement
 			if (Refused(sceneName)) return;
 			pending = sceneName;
 			pendingOp = null;
-		}
-
-		public static void LoadScene(int sceneBuildIndex)
-		{
-			if (sceneBuildIndex < 0 || sceneBuildIndex >= order.Count) { Engine.Print("[scene] scene with build index " + sceneBuildIndex + " couldn't be loaded: not in the build"); return; }
-			LoadScene(order[sceneBuildIndex]);
 		}
 
 		public static AsyncOperation LoadSceneAsync(string sceneName)
@@ -71,7 +62,7 @@ namespace UnityEngine.SceneManagement
 			var op = pendingOp;
 			pending = null; pendingOp = null;
 			Engine.Unload();
-			active = new Scene { name = name, buildIndex = order.IndexOf(name) };
+			active = new Scene { name = name };
 			Engine.Layout(layouts[name]);
 			if (op != null) { op.progress = 1f; op.isDone = true; }
 			sceneLoaded?.Invoke(active, LoadSceneMode.Single);
@@ -79,7 +70,7 @@ namespace UnityEngine.SceneManagement
 
 		internal static void Reset()
 		{
-			active = new Scene { name = "", buildIndex = -1 };
+			active = new Scene { name = "" };
 			pending = null; pendingOp = null;
 			sceneLoaded = null;
 		}
