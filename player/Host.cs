@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using GooglePlayGames;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -87,28 +89,46 @@ namespace Player
 			string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (w.Length == 0 || w[0].StartsWith("#")) return;
 			Engine.StartPending();
-			switch (w[0])
+			try
 			{
-				case "wait": Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); return;
-				case "click": Click(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
-				case "down": Pointer<IPointerDownHandler>(w[1], (h, d) => h.OnPointerDown(d)); break;
-				case "up": Pointer<IPointerUpHandler>(w[1], (h, d) => h.OnPointerUp(d)); break;
-				case "enter": Pointer<IPointerEnterHandler>(w[1], (h, d) => h.OnPointerEnter(d)); break;
-				case "exit": Pointer<IPointerExitHandler>(w[1], (h, d) => h.OnPointerExit(d)); break;
-				case "swipe": Swipe(w[1], float.Parse(w[2], CultureInfo.InvariantCulture)); break;
-				case "key":
-					Input.PressAndRelease(KeyCode.Escape);
-					Engine.Frame();
-					break;
-				case "hit": Contact(w[1], w[2], "OnCollisionEnter2D"); break;
-				case "leave": Contact(w[1], w[2], "OnCollisionExit2D"); break;
-				case "trigger": Contact(w[1], w[2], "OnTriggerEnter2D"); break;
-				case "answer": if (!AndroidNativeFunctions.Answer(w[1])) Engine.Print("no alert on screen"); break;
-				case "show": Show(); return;
-				default: Engine.Print("unknown action: " + line); return;
+				switch (w[0])
+				{
+					case "wait": Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); return;
+					case "click": Click(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
+					case "down": Pointer<IPointerDownHandler>(w[1], (h, d) => h.OnPointerDown(d)); break;
+					case "up": Pointer<IPointerUpHandler>(w[1], (h, d) => h.OnPointerUp(d)); break;
+					case "enter": Pointer<IPointerEnterHandler>(w[1], (h, d) => h.OnPointerEnter(d)); break;
+					case "exit": Pointer<IPointerExitHandler>(w[1], (h, d) => h.OnPointerExit(d)); break;
+					case "swipe": Swipe(w[1], float.Parse(w[2], CultureInfo.InvariantCulture)); break;
+					case "key":
+						Word(w[1], "escape");
+						Input.PressAndRelease(KeyCode.Escape);
+						Engine.Frame();
+						break;
+					case "hit": Contact(w[1], w[2], "OnCollisionEnter2D"); break;
+					case "leave": Contact(w[1], w[2], "OnCollisionExit2D"); break;
+					case "trigger": Contact(w[1], w[2], "OnTriggerEnter2D"); break;
+					case "answer": if (!AndroidNativeFunctions.Answer(Word(w[1], "positive", "negative", "neutral"))) Engine.Print("no alert on screen"); break;
+					case "show": Show(); return;
+					case "online": Services.Online = Word(w[1], "yes", "no") == "yes"; return;
+					case "video": Services.AdResult = (ShowResult)Array.IndexOf(videoEnds, Word(w[1], videoEnds)); return;
+					case "account": PlayGamesPlatform.SignInAccount("player"); return;
+					default: Engine.Print("unknown action: " + line); return;
+				}
+			}
+			catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is InvalidCastException || e is OverflowException)
+			{
+				Engine.Print("unreadable line: " + line);
+				return;
 			}
 			if (!Quit) Engine.Frame();
 		}
+
+		/// <summary>How a rewarded video ends, in ShowResult's order.</summary>
+		static readonly string[] videoEnds = { "failed", "skipped", "finished" };
+
+		/// <summary>The word, when it is one of those the line takes.</summary>
+		static string Word(string word, params string[] words) => words.Contains(word) ? word : throw new FormatException();
 
 		static GameObject Find(string name)
 		{

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Social, UnityEngine.SocialPlatforms and the Google Play Games plug-in: sign-in is refused unless
-// a test's own call signs an account in; reports made while signed out fail; what is reported and which screen opens is kept.
+// the person picks an account (the host's `account` line) or a test's own call signs one in; reports made while signed out fail; what is reported and which screen opens is kept.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -49,7 +49,7 @@ namespace GooglePlayGames
 		/// <summary>The screens opened: "achievements" or "leaderboard ID".</summary>
 		public static readonly List<string> Opened = new List<string>();
 
-		/// <summary>A test's own call: the account is signed in, and later sign-ins succeed.</summary>
+		/// <summary>The person picks an account (the host's `account` line), or a test's own call: the account is signed in, and later sign-ins succeed.</summary>
 		public static void SignInAccount(string id) => account = id;
 
 		internal static void Reset() { account = null; Reported.Clear(); Opened.Clear(); }
