@@ -269,15 +269,8 @@ public class LevelsGameController : MonoBehaviour
 
     public void OnClickBack()
     {
-        // A stored "Sound" of 0 means sound is on, which is also the default when the key is
-        // missing.
-        if (PlayerPrefs.GetInt("Sound", 0) == 0)
-        {
-            GameObject.FindWithTag("ButtonSound").GetComponent<AudioSource>().Play();
-        }
-        // Digits and hyphens are stripped from the scene name, so "Level3" loads "MenuLevel".
-        string CodigoVuelta = Regex.Replace(SceneManager.GetActiveScene().name, @"[\d-]", string.Empty);
-        SceneManager.LoadScene("Menu" + CodigoVuelta);
+        // Goes where the level's Menu button goes: its levels menu.
+        OnClickMenu();
     }
 
     public void ActivatePauseMenu()

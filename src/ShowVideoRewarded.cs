@@ -130,9 +130,13 @@ public class ShowVideoRewarded : MonoBehaviour
             }
             else
             {
-                // Expects a MenuMyDinoGameController on the "GameController" object of whichever
-                // scene is active.
-                GameObject.FindGameObjectWithTag("GameController").GetComponent<MenuMyDinoGameController>().OnClickBackGetCoins();
+                // Leaves My Dino's coins panel; the other scenes' GameController has no
+                // MenuMyDinoGameController and handles the back key itself.
+                MenuMyDinoGameController myDino = GameObject.FindGameObjectWithTag("GameController").GetComponent<MenuMyDinoGameController>();
+                if (myDino != null)
+                {
+                    myDino.OnClickBackGetCoins();
+                }
             }
         }
 

@@ -108,6 +108,7 @@ namespace Tests
 			Assert.NotNull(Find("ContinueInfiniteModeMenu(Clone)"));
 
 			Do("key escape"); // back on the offer: no to it, and out to the play menu
+			Assert.Empty(Engine.Errors);
 			Assert.NotEqual(threeMinutesAgo, PlayerPrefs.GetString("TimeInfiniteMode"));
 			Assert.True(Opened("MenuPlay"));
 		}

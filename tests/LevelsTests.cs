@@ -174,8 +174,6 @@ namespace Tests
 			Do("key escape");
 			Assert.NotNull(Find("PauseMenu"));
 			Assert.False(Get<DinoMove>(Dino).IsPlayerMoving());
-			Do("key escape");
-			Assert.Contains("Scene 'MenuLevel' couldn't be loaded", Output);
 
 			Do("click GameController OnClickResume");
 			Assert.Null(Find("PauseMenu"));
@@ -190,6 +188,13 @@ namespace Tests
 			Assert.Equal(LanguageManager.attempt[0] + "1", TextOf("LevelAttempt"));
 			Do("click GameController ActivatePauseMenu", "click GameController OnClickHome");
 			Assert.Equal("Main", Scene);
+
+			// Back from the pause menu goes where Menu goes, with one click.
+			Play("Level4");
+			var click = Get<AudioSource>("ButtonSound");
+			Do("click GameController ActivatePauseMenu", "key escape");
+			Assert.Equal(2, click.plays);
+			Assert.Equal("2LevelsMenu", Scene);
 		}
 
 		[Fact]
