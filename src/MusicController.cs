@@ -58,6 +58,7 @@ public class MusicController : MonoBehaviour
 
 	public void OnClickToggleMusic ()
 	{
+		PlayerPrefs.SetInt ("Music", 1 - PlayerPrefs.GetInt ("Music", 0));
 		if (PlayerPrefs.GetInt ("Music", 0) == 0) {
 			StartCoroutine (SubirVolumenDespacio ());
 		} else {

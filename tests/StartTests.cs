@@ -186,9 +186,16 @@ namespace Tests
 			Load("Main");
 			Do("wait 0.5");
 			Assert.Equal(0.3f, music.volume, 3);
-			PlayerPrefs.SetInt("Music", 1);
 			Do("click MusicController OnClickToggleMusic", "wait 0.5");
 			Assert.Equal(0f, music.volume, 3);
+			Assert.Equal(1, PlayerPrefs.GetInt("Music"));
+			Load("MenuPlay");
+			Load("Main");
+			Do("wait 0.5");
+			Assert.Equal(0f, music.volume, 3);
+			Do("click MusicController OnClickToggleMusic", "wait 0.5");
+			Assert.Equal(0.3f, music.volume, 3);
+			Assert.Equal(0, PlayerPrefs.GetInt("Music"));
 		}
 
 		[Fact]
