@@ -49,6 +49,7 @@ public class BuyOnClick: MonoBehaviour {
         // The dino bought is the one named by the object this script sits on.
         VariablesManager.ModifyCoins(-coinsNecesarios);
         VariablesManager.BuyDino(gameObject.name);
+        VariablesManager.SetCurrentDino(gameObject.name);
 
         buyMenu.SetActive(false);
     }

@@ -90,6 +90,7 @@ namespace Tests
 			Do("click Velociraptor OnClickYes");
 			Assert.Equal(50, VariablesManager.ShowCoins());
 			Assert.True(VariablesManager.HasDino("velociraptor"));
+			Assert.Equal(1, PlayerPrefs.GetInt("Player")); // the dino bought is the one that runs
 			Assert.Null(Find("VelociraptorBuyMenu"));
 
 			Do("click Triceratops OnClickBuy", "click Triceratops OnClickYes");
