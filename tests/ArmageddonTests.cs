@@ -42,6 +42,17 @@ namespace Tests
 		}
 
 		[Fact]
+		public void EnemyPassedByTheCameraGoesBackToItAndIsPlacedAgain()
+		{
+			UnityEngine.Random.InitState(7);
+			Load("Armageddon");
+			// CactusOne1 is placed on a platform, goes back under the camera once passed and is placed on a new one.
+			var enemy = Find("CactusOne1").transform;
+			string path = string.Concat(Enumerable.Range(0, 40).Select(_ => { Do("wait 0.5"); return enemy.parent == UnityEngine.Camera.main.transform ? "C" : "P"; }));
+			Assert.Matches("P+C+P", path);
+		}
+
+		[Fact]
 		public void JumpsOnlyOnTheFloorAndACrouchInTheAirPullsDown()
 		{
 			Load("Armageddon");

@@ -15,7 +15,7 @@ namespace Player
 		static readonly int[] platformAnchors = { 0, 2, 0, 2, 2, 4, 0, 5, 3, 1 };
 
 		/// <summary>
-		/// The run on platforms: the chosen dino, the camera carrying the pooled platforms, cacti and birds, the floor-recycling
+		/// The run on platforms: the chosen dino, the camera carrying the pooled platforms, cacti and birds, the floor- and enemy-recycling
 		/// and activating triggers, the inactive platform spawner, the jump and crouch buttons, the score, coins, pause and
 		/// game-over menus. Platform2 is the starting ground under the dino.
 		/// </summary>
@@ -27,6 +27,7 @@ namespace Player
 			camera.Add<CameraMove>();
 			Obj("Background", camera, "Background", 0, 0, 20).Add<MeshRenderer>().gameObject.Add<MoveBackground>();
 			Host.Sweeps(Obj("FloorRecycler", camera, null, -26, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<EnemyToParentArmageddon>().gameObject);
+			Host.Sweeps(Obj("EnemyToParent", camera, null, -12, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<EnemyToParent>().gameObject);
 			Host.Sweeps(Obj("Activator", camera, "ActivatePolygonColliders", 12, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<ActivatePolygonColliders>().gameObject);
 
 			// Free platforms wait under the camera, hidden, as ReiniciarPlataformas leaves them. Nothing falls here, so each
