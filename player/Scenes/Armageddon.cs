@@ -26,9 +26,9 @@ namespace Player
 			var camera = Camera();
 			camera.Add<CameraMove>();
 			Obj("Background", camera, "Background", 0, 0, 20).Add<MeshRenderer>().gameObject.Add<MoveBackground>();
-			Host.Sweeps(Obj("FloorRecycler", camera, null, -26, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<EnemyToParentArmageddon>().gameObject);
-			Host.Sweeps(Obj("EnemyToParent", camera, null, -12, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<EnemyToParent>().gameObject);
-			Host.Sweeps(Obj("Activator", camera, "ActivatePolygonColliders", 12, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<ActivatePolygonColliders>().gameObject);
+			EdgeTrigger<EnemyToParentArmageddon>("FloorRecycler", camera, -26);
+			EdgeTrigger<EnemyToParent>("EnemyToParent", camera, -12);
+			EdgeTrigger<ActivatePolygonColliders>("Activator", camera, 12, "ActivatePolygonColliders");
 
 			// Free platforms wait under the camera, hidden, as ReiniciarPlataformas leaves them. Nothing falls here, so each
 			// platform's box reaches up to the height the dino runs at (its feet at y -0.9) from any spawn height.

@@ -69,9 +69,9 @@ namespace Player
 			clouds.Add<BirdSpawner>(s => { s.bird = cloud; s.velocityBird = 1f; s.timeSpawning = 5f; });
 
 			// Triggers at the screen's edges: enemies show as they come in and go back to the pool once passed; what is left behind is destroyed.
-			Host.Sweeps(Obj("ActivatePolygonColliders", camera, "ActivatePolygonColliders", 12, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<ActivatePolygonColliders>().gameObject);
-			Host.Sweeps(Obj("EnemyToParent", camera, null, -12, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<EnemyToParent>().gameObject);
-			Host.Sweeps(Obj("Destroyer", camera, null, -14, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<Destroyer>().gameObject);
+			EdgeTrigger<ActivatePolygonColliders>("ActivatePolygonColliders", camera, 12, "ActivatePolygonColliders");
+			EdgeTrigger<EnemyToParent>("EnemyToParent", camera, -12);
+			EdgeTrigger<Destroyer>("Destroyer", camera, -14);
 
 			var canvas = Canvas();
 			var controller = Obj("GameController", null, "GameController").Add<InfinitModeGameController>();

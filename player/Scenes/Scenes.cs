@@ -1,6 +1,8 @@
 using System.Linq;
 using System.Reflection;
+using UnityEngine;
 using UnityEngine.SceneManagement;
+using static Player.Build;
 
 namespace Player
 {
@@ -14,5 +16,9 @@ namespace Player
 		}
 
 		static void Add(string name, System.Action layout) => SceneManager.AddLayout(name, layout);
+
+		/// <summary>A screen-edge trigger that the camera carries, at x, with its script; the host delivers its contacts.</summary>
+		static void EdgeTrigger<T>(string name, GameObject camera, float x, string tag = null) where T : MonoBehaviour
+			=> Host.Sweeps(Obj(name, camera, tag, x, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<T>().gameObject);
 	}
 }

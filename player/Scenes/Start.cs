@@ -45,7 +45,7 @@ namespace Player
 			Obj("BirdSpawner", camera, "BirdSpawner", 12, 0, 10).Add<BirdSpawner>(s => { s.bird = bird; s.velocityBird = 3f; s.timeSpawning = 7f; });
 			Obj("CloudSpawner", camera, "CloudSpawner", 12, 0, 10).Add<BirdSpawner>(s => { s.bird = cloud; s.velocityBird = 1f; s.timeSpawning = 5f; });
 			Obj("DinoSpawner", camera, "DinoSpawner", 12, 0, 10).Add<DinoSpawner>();
-			Host.Sweeps(Obj("Destroyer", camera, null, -14, 0, 10).Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(1, 20); }).gameObject.Add<Destroyer>().gameObject);
+			EdgeTrigger<Destroyer>("Destroyer", camera, -14);
 
 			var canvas = Canvas();
 			var controller = Obj("GameController", null, "GameController").Add<GameControllerMain>();
