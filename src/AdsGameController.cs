@@ -49,7 +49,13 @@ public class AdsGameController : MonoBehaviour {
         if (!VariablesManager.HasNoAds())
         {
             adUnitId = "ca-app-pub-0000000000000000/0000000000";
+            if (interstitial != null)
+            {
+                interstitial.Destroy();
+            }
             interstitial = new InterstitialAd(adUnitId);
+            // A failed load clears isLoading, so a later event requests the ad again.
+            interstitial.OnAdFailedToLoad += (sender, args) => isLoading = false;
             request = new AdRequest.Builder().Build();
             interstitial.LoadAd(request);
             isLoading = true;

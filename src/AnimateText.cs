@@ -6,10 +6,22 @@ public class AnimateText : MonoBehaviour
 {
 	Vector3 howMuch = new Vector3(0.005f,0.005f,0);
 	public float timeToWait = 3f;
+	Vector3 initialScale;
+
+	void Awake()
+	{
+		initialScale = gameObject.transform.localScale;
+	}
 
 	void OnEnable()
 	{
 		StartCoroutine( Animate());
+	}
+
+	void OnDisable()
+	{
+		// Disabling stops the coroutine, so a grow cut short is undone here.
+		gameObject.transform.localScale = initialScale;
 	}
 
 	/// <summary>

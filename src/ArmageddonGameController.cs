@@ -538,7 +538,7 @@ public class ArmageddonGameController : MonoBehaviour
             AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse", "file://" + destination);
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), extratext);
-            intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+            intentObject.Call<AndroidJavaObject>("setType", "image/png");
 
             AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
@@ -548,8 +548,8 @@ public class ArmageddonGameController : MonoBehaviour
             // Keeps sharing locked for a moment after the chooser opens, so repeated taps do not
             // start more shares.
             yield return new WaitForSecondsRealtime(1f);
-            isProcessing = false;
         }
+        isProcessing = false;
     }
 
     public void OnClickRanking()

@@ -66,8 +66,8 @@ public class ArmageddonPlayerController : MonoBehaviour
         else if (isBending)
         {
 
-            isBending = false;
-            isJumping = true;
+            // As above, FixedUpdate sets isJumping, drops the duck and fires BendingToJumping once
+            // the feet leave the floor.
             playerIsTouchingFloor = false;
 
             if (PlayerPrefs.GetInt("Sound") == 0)
@@ -78,7 +78,6 @@ public class ArmageddonPlayerController : MonoBehaviour
             // Restores gravity in case a duck raised it to 25.
             rigidBody2D.gravityScale = gravityScaleInicial;
             rigidBody2D.velocity = new Vector2(player.GetComponent<Rigidbody2D>().velocity.x, fuerzaSalto);
-            animatorr.SetTrigger("BendingToJumping");
         }
 
 

@@ -25,7 +25,7 @@ public class DinoSpawner : MonoBehaviour {
             // spawns twice in a row. On the first pass j is 0, so any pick is accepted.
             do
             {
-                i = Random.Range(1, numDinos);
+                i = Random.Range(1, numDinos + 1);
             } while (i == j);
             j = i;
 

@@ -232,9 +232,11 @@ public class EnemySpawner : MonoBehaviour
 					birdEnemyArriba.transform.localPosition = new Vector3(14 + (sizeEnemy/2), -2.9f, 10);
 					birdEnemyArriba.transform.parent = null;
 				}
-				else{
-					// If all three birds are busy it picks again; with every enemy in play this
-					// recurses without end.
+				else if(cactusOne1.transform.parent || cactusOne2.transform.parent || cactusTwo1.transform.parent || cactusTwo2.transform.parent
+					|| cactusThree1.transform.parent || cactusThree2.transform.parent || (cactusGrande && (cactusFour1.transform.parent || cactusFour2.transform.parent)))
+				{
+					// If all three birds are busy it picks again while a cactus is free; with every
+					// enemy in play nothing is placed this time.
 					AparecerEnemigo();
 				}
 			}

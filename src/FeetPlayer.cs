@@ -27,8 +27,7 @@ public class FeetPlayer : MonoBehaviour
 		isJumping = true;
 		isBending = false;
 		isTouchingFloor = false;
-		// The jump sound is optional here, but Jump still calls Play on it when sound is on, so a
-		// scene without a JumpSound object fails there.
+		// The jump sound is optional here; Jump plays it only when one was found.
 		try
 		{
 			jumpSound = GameObject.FindWithTag("JumpSound").GetComponent<AudioSource>();
@@ -46,7 +45,7 @@ public class FeetPlayer : MonoBehaviour
 			isTouchingFloor = false;
 
 			// A stored Sound value of 0, the default, means sound is on.
-			if (PlayerPrefs.GetInt("Sound", 0) == 0)
+			if (PlayerPrefs.GetInt("Sound", 0) == 0 && jumpSound != null)
 			{
 				jumpSound.Play();
 			}
@@ -60,7 +59,7 @@ public class FeetPlayer : MonoBehaviour
 		{
 			isBending =  false;
 			isJumping = true;
-			if (PlayerPrefs.GetInt("Sound", 0) == 0)
+			if (PlayerPrefs.GetInt("Sound", 0) == 0 && jumpSound != null)
 			{
 				jumpSound.Play();
 			}

@@ -39,6 +39,7 @@ public class InfinitModeGameController : MonoBehaviour {
 
 	private float timerNight;
 	private float timeRequiredNight;
+	private Coroutine modoNoche;
 
 	public Text txtPuntuacioon;
 	public Text txtCoinss;
@@ -83,7 +84,7 @@ public class InfinitModeGameController : MonoBehaviour {
 		enemySpawner.SetActive (true);
 		moneySpawner.SetActive (true);
 			
-		StartCoroutine (ModoNoche ());
+		modoNoche = StartCoroutine (ModoNoche ());
 		StartCoroutine (ProgresoJuego ());
 	}
 
@@ -390,10 +391,9 @@ public class InfinitModeGameController : MonoBehaviour {
         
         Camera.main.GetComponentInChildren<MeshRenderer>().material.SetColor("_TintColor", Color.black);
 		moon.SetActive (false);
-		// StopCoroutine is given a fresh iterator here, not the one started in StartGame.
-		// ModoNoche ends instead because PararJuego clears gameStarted, and the loop exits at its
-		// next check.
-		StopCoroutine (ModoNoche ());
+		// Stops the running cycle, which may be waiting out the night, so a continue starts only
+		// one new cycle.
+		StopCoroutine (modoNoche);
 		GameOverMenu.SetActive (true);
 		PararJuego (true);
 		player.GetComponent<Animator> ().SetTrigger ("Die");
@@ -613,19 +613,17 @@ public class InfinitModeGameController : MonoBehaviour {
         PauseMenu.SetActive (false);
 		EncenderJuego ();
 		// OnContinueButton is active only after an ad continue. Resuming through it restarts the
-		// jump animation and the day/night cycle, because ModoNoche exited when gameStarted was
-		// cleared.
+		// jump animation and the day/night cycle, which was stopped at game over.
 		if (OnContinueButton.activeInHierarchy) {
 			OnContinueButton.SetActive (false);
 			GameObject.FindWithTag ("Player").GetComponent<Animator> ().SetTrigger ("StartJumping");
 			GameObject.FindWithTag ("Player").GetComponentInChildren<FeetPlayer> ().StartingAfterContinue ();
-			StartCoroutine (ModoNoche ());
+			modoNoche = StartCoroutine (ModoNoche ());
 		}
 	}
 
 	public void OnClickShare(){
-		// isProcessing blocks a second share while one is running. It is cleared only after the
-		// Android branch, so in the editor it stays true once set.
+		// isProcessing blocks a second share while one is running.
 		if (!isProcessing) {
 			StartCoroutine (ShareScreenshot(LanguageManager.GetString (LanguageManager.shareText),LanguageManager.GetString (LanguageManager.shareTitle)));
 		}
@@ -651,7 +649,7 @@ public class InfinitModeGameController : MonoBehaviour {
 
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), extratext);
-			intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+			intentObject.Call<AndroidJavaObject>("setType", "image/png");
 
 			// The share chooser is launched from the current Unity activity so the system share
 			// sheet opens over the game.
@@ -663,8 +661,8 @@ public class InfinitModeGameController : MonoBehaviour {
 			currentActivity.Call("startActivity", chooser);
 
 			yield return new WaitForSecondsRealtime(1);
-			isProcessing = false;
 		}  
+		isProcessing = false;
 	}
 
 	public void OnClickRanking(){

@@ -31,7 +31,7 @@ public class MoveBackground : MonoBehaviour {
             // The offset grows by a fixed step per frame, so the scroll speed depends on the frame
             // rate.
             aumentar += 0.05f;
-            if (aumentar == 5) {
+            if (aumentar >= 5) {
                 aumentar = 0;
             }
             // For example, with velocidad 6 and aumentar 1, the offset is 6 × 1 / 600 = 0.01.

@@ -53,7 +53,7 @@ public class SplashScreenGameController : MonoBehaviour
             VariablesManager.SetTotalCoins(VariablesManager.ShowCoins());
             // An era counts as finished only when its tenth level key is set; it then marks the
             // matching new level (even numbers 2 to 18) and removes all ten old keys. An era that
-            // is partly done keeps its old keys.
+            // is partly done keeps its old keys, except the gate key removed at the end.
             if (PlayerPrefs.GetInt("10ArcheanEra", 0) == 1)
             {
                 VariablesManager.LevelCompleted(2);
@@ -65,8 +65,6 @@ public class SplashScreenGameController : MonoBehaviour
                 PlayerPrefs.DeleteKey("5ArcheanEra");
                 PlayerPrefs.DeleteKey("4ArcheanEra");
                 PlayerPrefs.DeleteKey("3ArcheanEra");
-                // Removing this key also stops the whole migration from running again for this
-                // save.
                 PlayerPrefs.DeleteKey("2ArcheanEra");
                 PlayerPrefs.DeleteKey("1ArcheanEra");
             }
@@ -240,6 +238,9 @@ public class SplashScreenGameController : MonoBehaviour
                 VariablesManager.ModifyCoins(475);
                 PlayerPrefs.DeleteKey("PROTOCERATOPS");
             }
+            // Removing the gate key stops the whole migration from running again for this save,
+            // also when the Archean era is only partly done.
+            PlayerPrefs.DeleteKey("2ArcheanEra");
             // Tells the player the save was converted. It is shown on every run that enters this
             // branch, even when no era or character key was found.
             AndroidNativeFunctions.ShowAlert(LanguageManager.GetString(LanguageManager.detailsactualization),LanguageManager.GetString(LanguageManager.actualization), LanguageManager.GetString(LanguageManager.ok), null, null, null); 

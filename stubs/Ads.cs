@@ -1,5 +1,6 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements) and Google Mobile Ads (GoogleMobileAds.Api): an ad is ready at once
-// unless the host holds it back (Services.AdsHeldBack), and a video ends with the result the host set (Services.AdResult).
+// unless the host holds it back (Services.AdsHeldBack), an interstitial fails to load offline, and a video ends with the
+// result the host set (Services.AdResult).
 using System;
 using UnityEngine;
 
@@ -38,13 +39,25 @@ namespace GoogleMobileAds.Api
 		}
 	}
 
+	public class AdFailedToLoadEventArgs : EventArgs { }
+
 	public class InterstitialAd
 	{
 		readonly string adUnitId;
 		bool requested;
 
+		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+
 		public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
-		public void LoadAd(AdRequest request) => requested = true;
+
+		/// <summary>Offline the load fails, and the failure is reported on the next frame.</summary>
+		public void LoadAd(AdRequest request)
+		{
+			requested = Services.Online;
+			if (!requested) Engine.Later += () => OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
+		}
+
+		public void Destroy() => requested = false;
 		public bool IsLoaded() => requested && !Services.AdsHeldBack;
 
 		public void Show()

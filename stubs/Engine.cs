@@ -27,6 +27,8 @@ namespace UnityEngine
 		public static bool QuitRequested { get; internal set; }
 		/// <summary>The host's contacts, delivered in each physics step after FixedUpdate.</summary>
 		public static Action Contacts;
+		/// <summary>Device answers that arrive on the next frame.</summary>
+		internal static Action Later;
 
 		public static void Print(string line) => Out.WriteLine(line);
 
@@ -141,6 +143,9 @@ namespace UnityEngine
 			Time.realtimeSinceStartup += dt;
 			Time.deltaTime = dt;
 			Time.time += dt;
+			var later = Later;
+			Later = null;
+			later?.Invoke();
 			StartPending();
 			fixedAccumulator += dt;
 			while (fixedAccumulator >= Time.fixedDeltaTime - 1e-6f)
@@ -347,6 +352,7 @@ namespace UnityEngine
 			objects.Clear(); behaviours.Clear(); running.Clear(); doomed.Clear();
 			Errors.Clear();
 			QuitRequested = false;
+			Later = null;
 			fixedAccumulator = 0;
 			Time.Reset();
 			Input.Reset();

@@ -64,6 +64,12 @@ namespace Tests
 			Assert.Equal(1f, body.gravityScale);
 			Assert.Equal(1, Plays("JumpSound"));
 			Assert.Equal(12f, body.velocity.y);
+
+			// A jump from a duck on the ground counts no landing while the feet are still on the floor.
+			var triggers = Dino.GetComponent<Animator>().triggers;
+			Do("wait 0.1", "down BtnBend", "down BtnJump", "wait 0.1");
+			Assert.Equal(2, Plays("JumpSound"));
+			Assert.Equal("WalkingToBending", triggers[^1]);
 		}
 
 		[Fact]

@@ -69,6 +69,15 @@ namespace Tests
 			Do("click GameController OnClickResume", "wait 2");
 			Assert.True(Score > score + 100);
 
+			// With every enemy in play a spawn places nothing; a freed one is placed again.
+			var ahead = UnityEngine.Camera.main.transform.position + new Vector3(100, 0, 0);
+			var cactus = Find("CactusOne1").transform;
+			foreach (var e in enemies) { Find(e).transform.parent = null; Find(e).transform.position = ahead; }
+			Do("wait 2.5");
+			cactus.parent = UnityEngine.Camera.main.transform;
+			Do("wait 2.5");
+			Assert.Null(cactus.parent);
+
 			Do("hit Dino(Clone) CactusOne1");
 			Assert.NotNull(Find("GameOverMenu"));
 			Assert.Null(Find("ContinueInfiniteModeMenu(Clone)"));

@@ -195,6 +195,14 @@ namespace Tests
 			Services.AdsHeldBack = false;
 			AdsGameController.AumentarParaMostrarIntersticial();
 			Assert.Equal(2, Services.InterstitialsShown);
+
+			// A load that fails offline is asked for again at the next counted event.
+			Services.Online = false;
+			AdsGameController.AumentarParaMostrarIntersticial(5);
+			Engine.Frame();
+			Services.Online = true;
+			AdsGameController.AumentarParaMostrarIntersticial(2);
+			Assert.Equal(3, Services.InterstitialsShown);
 		}
 
 		[Fact]

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using GooglePlayGames;
 using Player;
@@ -33,6 +34,20 @@ namespace Tests
 			Assert.Equal(250, VariablesManager.ShowCoins());
 			Assert.DoesNotContain(new[] { "2ArcheanEra", "10ArcheanEra", "RED T-REX", "DARK T-REX" }, PlayerPrefs.HasKey);
 			Assert.Contains("[alert] " + LanguageManager.actualization[0], Output);
+
+			// With the first era only partly done, the conversion still runs once: the dino picked later stays.
+			Host.Stop();
+			Engine.Reset();
+			PlayerPrefs.SetInt("2ArcheanEra", 1);
+			PlayerPrefs.Save();
+			Start();
+			Do("wait 2");
+			VariablesManager.SetCurrentDino("velociraptor");
+			Host.Stop();
+			Engine.Reset();
+			Start();
+			Do("wait 2");
+			Assert.Equal(1, PlayerPrefs.GetInt("Player"));
 		}
 
 		[Fact]
@@ -64,6 +79,15 @@ namespace Tests
 			Assert.NotNull(Find("Bird(Clone)"));
 			Assert.NotNull(Find("Cloud(Clone)"));
 			Assert.True(Engine.ActiveObjects().Count(g => g.GetComponent<MainSceneDinoMove>() != null) >= 2);
+
+			// Over a minute and a half every one of the ten dinosaurs walks by, the tenth too.
+			var seen = new HashSet<string>();
+			for (int i = 0; i < 30; i++)
+			{
+				Do("wait 3");
+				seen.UnionWith(Engine.ActiveObjects().Where(g => g.GetComponent<MainSceneDinoMove>() != null).Select(g => g.name));
+			}
+			Assert.Contains("Parasaurolophus(Clone)", seen);
 		}
 
 		[Fact]
