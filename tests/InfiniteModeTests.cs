@@ -72,7 +72,7 @@ namespace Tests
 			// With every enemy in play a spawn places nothing; a freed one is placed again.
 			var ahead = UnityEngine.Camera.main.transform.position + new Vector3(100, 0, 0);
 			var cactus = Find("CactusOne1").transform;
-			foreach (var e in enemies) { Find(e).transform.parent = null; Find(e).transform.position = ahead; }
+			foreach (var e in enemies) { var enemy = Find(e).transform; enemy.parent = null; enemy.position = ahead; }
 			Do("wait 2.5");
 			cactus.parent = UnityEngine.Camera.main.transform;
 			Do("wait 2.5");

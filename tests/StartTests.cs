@@ -11,6 +11,15 @@ namespace Tests
 	/// <summary>Jobs 1 to 9: Splash and Main.</summary>
 	public class StartTests : World
 	{
+		/// <summary>The game is closed (saving the preferences) and started again, on to Main.</summary>
+		void Restart()
+		{
+			Host.Stop();
+			Engine.Reset();
+			Start();
+			Do("wait 2");
+		}
+
 		[Fact]
 		public void FreshStartShowsMain()
 		{
@@ -36,17 +45,10 @@ namespace Tests
 			Assert.Contains("[alert] " + LanguageManager.actualization[0], Output);
 
 			// With the first era only partly done, the conversion still runs once: the dino picked later stays.
-			Host.Stop();
-			Engine.Reset();
 			PlayerPrefs.SetInt("2ArcheanEra", 1);
-			PlayerPrefs.Save();
-			Start();
-			Do("wait 2");
+			Restart();
 			VariablesManager.SetCurrentDino("velociraptor");
-			Host.Stop();
-			Engine.Reset();
-			Start();
-			Do("wait 2");
+			Restart();
 			Assert.Equal(1, PlayerPrefs.GetInt("Player"));
 		}
 
@@ -58,11 +60,7 @@ namespace Tests
 			Assert.InRange(Get<Slider>("ProgressBar").value, 0.1f, 0.9f);
 			Do("wait 1");
 			Assert.Equal(1, PlayerPrefs.GetInt("WantToSignInGooglePlayGames"));
-			Host.Stop();
-
-			Engine.Reset();
-			Start();
-			Do("wait 2");
+			Restart();
 			Assert.Single(Output.Split('\n'), l => l.Contains("sign-in refused"));
 		}
 
@@ -78,14 +76,15 @@ namespace Tests
 			Assert.NotEqual(0f, Get<MeshRenderer>("Background").material.mainTextureOffset.x);
 			Assert.NotNull(Find("Bird(Clone)"));
 			Assert.NotNull(Find("Cloud(Clone)"));
-			Assert.True(Engine.ActiveObjects().Count(g => g.GetComponent<MainSceneDinoMove>() != null) >= 2);
+			IEnumerable<string> Walkers() => Engine.ActiveObjects().Where(g => g.GetComponent<MainSceneDinoMove>() != null).Select(g => g.name);
+			Assert.True(Walkers().Count() >= 2);
 
 			// Over a minute and a half every one of the ten dinosaurs walks by, the tenth too.
 			var seen = new HashSet<string>();
 			for (int i = 0; i < 30; i++)
 			{
 				Do("wait 3");
-				seen.UnionWith(Engine.ActiveObjects().Where(g => g.GetComponent<MainSceneDinoMove>() != null).Select(g => g.name));
+				seen.UnionWith(Walkers());
 			}
 			Assert.Contains("Parasaurolophus(Clone)", seen);
 		}
