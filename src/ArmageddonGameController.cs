@@ -570,8 +570,8 @@ public class ArmageddonGameController : MonoBehaviour
         }
 
         // Placed under the canvas the same way as the continue menu.
-        GameObject pauseMenu = (GameObject)Instantiate(Resources.Load("RateMenu"), new Vector2(0, 505), Quaternion.identity, GameObject.FindWithTag("Canvas").transform);
-        pauseMenu.transform.localPosition = new Vector2(0, 505);
+        GameObject rateMenu = (GameObject)Instantiate(Resources.Load("RateMenu"), new Vector2(0, 505), Quaternion.identity, GameObject.FindWithTag("Canvas").transform);
+        rateMenu.transform.localPosition = new Vector2(0, 505);
 
     }
 

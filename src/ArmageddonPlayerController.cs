@@ -15,7 +15,7 @@ public class ArmageddonPlayerController : MonoBehaviour
     private AudioSource jumpSound;
     private float gravityScaleInicial;
     private Rigidbody2D rigidBody2D;
-    private Animator animatorr;
+    private Animator animator;
     private bool playerIsTouchingFloor;
     private LayerMask mascaraSuelo;
     private GameObject piesJugador;
@@ -38,7 +38,7 @@ public class ArmageddonPlayerController : MonoBehaviour
         jumpSound = GameObject.FindWithTag("JumpSound").GetComponent<AudioSource> ();
         gravityScaleInicial = player.GetComponent<Rigidbody2D>().gravityScale;
         rigidBody2D = player.GetComponent<Rigidbody2D>();
-        animatorr = player.GetComponent<Animator>();
+        animator = player.GetComponent<Animator>();
     }
 
     /// <summary>
@@ -116,7 +116,7 @@ public class ArmageddonPlayerController : MonoBehaviour
         if (!isJumping)
         {
             isBending = true;
-            animatorr.SetTrigger("WalkingToBending");
+            animator.SetTrigger("WalkingToBending");
         }
         else if (isJumping && (rigidBody2D.velocity.y < 11.8f ))
         {
@@ -134,7 +134,7 @@ public class ArmageddonPlayerController : MonoBehaviour
        if ((!isJumping) && (isBending))
        {
             isBending = false;
-            animatorr.SetTrigger("BendingToWalking");
+            animator.SetTrigger("BendingToWalking");
             rigidBody2D.gravityScale = gravityScaleInicial;
        }
 
@@ -153,7 +153,7 @@ public class ArmageddonPlayerController : MonoBehaviour
             if (!isBending)
             {
                 isJumping = false;
-                animatorr.SetTrigger("JumpingToWalking");
+                animator.SetTrigger("JumpingToWalking");
                 playerIsTouchingFloor = true;
                 rigidBody2D.gravityScale = gravityScaleInicial;
 
@@ -162,7 +162,7 @@ public class ArmageddonPlayerController : MonoBehaviour
             {
                 isJumping = false;
                 isBending = true;
-                animatorr.SetTrigger("JumpingToBending");
+                animator.SetTrigger("JumpingToBending");
                 playerIsTouchingFloor = true;
                 rigidBody2D.gravityScale = gravityScaleInicial;
 
@@ -177,11 +177,11 @@ public class ArmageddonPlayerController : MonoBehaviour
             if (isBending)
             {
                 isBending = false;
-                animatorr.SetTrigger("BendingToJumping");
+                animator.SetTrigger("BendingToJumping");
             }
             else
             {
-                animatorr.SetTrigger("WalkingToJumping");
+                animator.SetTrigger("WalkingToJumping");
             }
 
         }

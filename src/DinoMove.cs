@@ -32,9 +32,9 @@ public class DinoMove: MonoBehaviour {
 		velocity = f;
 	}
 
-	public void SetIfPlayerIsMoving(bool trufals)
+	public void SetIfPlayerIsMoving(bool moving)
 	{
-		isPlayerMoving = trufals;
+		isPlayerMoving = moving;
 	}
 
 	public bool IsPlayerMoving(){

@@ -51,12 +51,12 @@ public class DragToChangeBackground : MonoBehaviour, IBeginDragHandler, IEndDrag
 		else if (x < -100)
 		{
 			StopAllCoroutines();
-			StartCoroutine(PutInsideDragPanelIn80(Direccion.izquierda));
+			StartCoroutine(PutInsideDragPanelIn200(Direccion.izquierda));
 		}
 		else if (x > 100)
 		{
 			StopAllCoroutines();
-			StartCoroutine(PutInsideDragPanelIn80(Direccion.derecha));
+			StartCoroutine(PutInsideDragPanelIn200(Direccion.derecha));
 		}
 	}
 
@@ -64,7 +64,7 @@ public class DragToChangeBackground : MonoBehaviour, IBeginDragHandler, IEndDrag
 	public void OnClickSomeArrow(Direccion d)
 	{
 		StopAllCoroutines();
-		StartCoroutine(PutInsideDragPanelIn80(d));
+		StartCoroutine(PutInsideDragPanelIn200(d));
 	}
 
 
@@ -136,7 +136,7 @@ public class DragToChangeBackground : MonoBehaviour, IBeginDragHandler, IEndDrag
 	/// Slides the panel 30 units per physics tick until it passes ±200. Starting from 0, that takes
 	/// 7 ticks and ends at ±210.
 	/// </summary>
-	IEnumerator PutInsideDragPanelIn80(Direccion direccion)
+	IEnumerator PutInsideDragPanelIn200(Direccion direccion)
 	{
 		float x = insideDragPanel.transform.localPosition.x;
 		if (direccion == Direccion.izquierda)

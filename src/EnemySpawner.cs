@@ -33,8 +33,8 @@ public class EnemySpawner : MonoBehaviour
 		timeToWait = new float[]{a,b};
 	}
 
-	public void ActivarCactusGrande(bool trufals){
-		cactusGrande = trufals;
+	public void ActivarCactusGrande(bool activar){
+		cactusGrande = activar;
 	}
 
 	IEnumerator instanciarEnemigos()//Si instancio un enemigo nuevo tengo que hacerle la serie de Awake(), Start(), OnEnable() y Update() en el IEnumerator

@@ -11,7 +11,7 @@ public class FeetPlayer : MonoBehaviour
 	float jumpStrenght;
 	bool isJumping, isBending, isTouchingFloor;
 	float gravityScaleInicial;
-	Animator animatorr;
+	Animator animator;
 
 	AudioSource jumpSound;
 
@@ -34,8 +34,8 @@ public class FeetPlayer : MonoBehaviour
 		}
 		catch{}
 		gravityScaleInicial = player.GetComponent<Rigidbody2D>().gravityScale;
-		animatorr = player.GetComponent<Animator>();
-		animatorr.SetTrigger("StartJumping");
+		animator = player.GetComponent<Animator>();
+		animator.SetTrigger("StartJumping");
 	}
 
 	public void Jump () 
@@ -65,7 +65,7 @@ public class FeetPlayer : MonoBehaviour
 			}
 			rigidBody2D.gravityScale = gravityScaleInicial;
 			rigidBody2D.velocity = new Vector2(player.GetComponent<Rigidbody2D>().velocity.x, jumpStrenght);
-			animatorr.SetTrigger("BendingToJumping");
+			animator.SetTrigger("BendingToJumping");
 		}
 	}
 
@@ -112,7 +112,7 @@ public class FeetPlayer : MonoBehaviour
 		else if(!isJumping && isTouchingFloor)
 		{
 			isBending = true;
-			animatorr.SetTrigger("WalkingToBending");
+			animator.SetTrigger("WalkingToBending");
 		}
 		
 	}
@@ -123,7 +123,7 @@ public class FeetPlayer : MonoBehaviour
 		if(!isJumping && isBending && isTouchingFloor)//no esta saltando y esta agachado
 		{		
 			isBending = false;
-			animatorr.SetTrigger("BendingToWalking");
+			animator.SetTrigger("BendingToWalking");
 			rigidBody2D.gravityScale = gravityScaleInicial;
 		}
 		else if(isJumping && !isTouchingFloor)
@@ -142,11 +142,11 @@ public class FeetPlayer : MonoBehaviour
 			
 			if(isBending)//significa que apreto la tecela de agacharse al final del salto
 			{
-				animatorr.SetTrigger("JumpingToBending");
+				animator.SetTrigger("JumpingToBending");
 			}
 			else
 			{
-				animatorr.SetTrigger("JumpingToWalking");
+				animator.SetTrigger("JumpingToWalking");
 			}
 		}
 
@@ -164,12 +164,12 @@ public class FeetPlayer : MonoBehaviour
 			
 			if(isBending)
 			{
-				animatorr.SetTrigger("BendingToJumping");
+				animator.SetTrigger("BendingToJumping");
 				player.GetComponent<Rigidbody2D>().gravityScale = 25f;
 			}
 			else if(!isJumping)
 			{
-				animatorr.SetTrigger("WalkingToJumping");
+				animator.SetTrigger("WalkingToJumping");
 			}
 			
 			isJumping = true;

@@ -15,7 +15,7 @@ public class FloorInfiniteMode : MonoBehaviour
     AudioSource jumpSound;
     private float gravityScaleInicial;
     Rigidbody2D rigidBody2D;
-    private Animator animatorr;
+    private Animator animator;
     private bool playerIsTouchingFloor;
 
     void Start()
@@ -31,7 +31,7 @@ public class FloorInfiniteMode : MonoBehaviour
         jumpSound = GameObject.FindWithTag("JumpSound").GetComponent<AudioSource> ();
         gravityScaleInicial = player.GetComponent<Rigidbody2D>().gravityScale;
         rigidBody2D = player.GetComponent<Rigidbody2D>();
-        animatorr = player.GetComponent<Animator>();
+        animator = player.GetComponent<Animator>();
     }
 
     public void Jump() {
@@ -46,7 +46,7 @@ public class FloorInfiniteMode : MonoBehaviour
                 jumpSound.Play();
             }
             rigidBody2D.velocity = new Vector2(player.GetComponent<Rigidbody2D>().velocity.x, fuerzaSalto);
-            animatorr.SetTrigger("WalkingToJumping");
+            animator.SetTrigger("WalkingToJumping");
         }
         else if (isJumping) {
 
@@ -63,7 +63,7 @@ public class FloorInfiniteMode : MonoBehaviour
             }
             rigidBody2D.gravityScale = gravityScaleInicial;
             rigidBody2D.velocity = new Vector2(player.GetComponent<Rigidbody2D>().velocity.x, fuerzaSalto);
-            animatorr.SetTrigger("BendingToJumping");
+            animator.SetTrigger("BendingToJumping");
         }
 
 
@@ -108,7 +108,7 @@ public class FloorInfiniteMode : MonoBehaviour
 
         else if (!isJumping){
             isBending = true;
-            animatorr.SetTrigger("WalkingToBending");
+            animator.SetTrigger("WalkingToBending");
         }
 
         
@@ -117,7 +117,7 @@ public class FloorInfiniteMode : MonoBehaviour
 
     public void BendFalse() {
        if ((!isJumping) && (isBending)){
-            animatorr.SetTrigger("BendingToWalking");
+            animator.SetTrigger("BendingToWalking");
             rigidBody2D.gravityScale = gravityScaleInicial;
             isBending = false;
         }
@@ -140,14 +140,14 @@ public class FloorInfiniteMode : MonoBehaviour
 
                 if (!isBending){
                     isJumping = false;
-                    animatorr.SetTrigger("JumpingToWalking");
+                    animator.SetTrigger("JumpingToWalking");
                     rigidBody2D.gravityScale = gravityScaleInicial;
 
                 }
                 else if (isBending){
                     isJumping = false;
                     isBending = true;
-                    animatorr.SetTrigger("JumpingToBending");
+                    animator.SetTrigger("JumpingToBending");
                 }
             }
         }

@@ -35,10 +35,10 @@ public class GameControllerMain : MonoBehaviour
                 // Set before the prompt is spawned, so the prompt is offered at most once per
                 // install, whatever the player picks.
                 PlayerPrefs.SetInt("HasRated", 1);
-                GameObject obj = (GameObject)Instantiate(Resources.Load("RateMenu"), new Vector2(0, 505), Quaternion.identity, GameObject.FindWithTag("Canvas").transform);
+                GameObject rateMenu = (GameObject)Instantiate(Resources.Load("RateMenu"), new Vector2(0, 505), Quaternion.identity, GameObject.FindWithTag("Canvas").transform);
                 // Position is set again as a local offset, because the position passed to
                 // Instantiate is in world space, not relative to the canvas parent.
-                obj.transform.localPosition = new Vector2(0, 505);
+                rateMenu.transform.localPosition = new Vector2(0, 505);
             }
         }
         else if (firstTimePlayerEnter <= 2)
@@ -53,7 +53,7 @@ public class GameControllerMain : MonoBehaviour
         GameObject.FindWithTag("Background").GetComponent<MoveBackground>().SetVelocityBackground(8f);
     }
 
-    void ExitApp(DialogInterface xd)
+    void ExitApp(DialogInterface dialog)
     {
         Application.Quit();
     }

@@ -148,7 +148,7 @@ public static class LanguageManager
     public static string[] pinktrachodon = { "PINK TRACHODON", "TRACHODON ROSA", "TRACHODON ROSA" };
     public static string[] saurolophus = { "SAUROLOPHUS", "SAUROLOPHUS", "SAUROLOPHUS" };
     public static string[] rainbowtrex = { "RAINBOW T-REX", "T-REX ARCOIRIS", "T-REX ARC DE SANT MARTI" };
-    public static string[] parsaurolophus = { "PARASAUROLOPHUS", "PARASAUROLOPHUS", "PARASAUROLOPHUS" };
+    public static string[] parasaurolophus = { "PARASAUROLOPHUS", "PARASAUROLOPHUS", "PARASAUROLOPHUS" };
 
     public static string[] yes = { "YES", "SI", "SI" };
     public static string[] no = { "NO", "NO", "NO" };
@@ -215,8 +215,8 @@ public static class LanguageManager
     /// Short forms of the Tertiary and Quaternary names, kept apart from the longer "Period"
     /// variants above.
     /// </summary>
-    public static string[] earlycenozoicc = { "Tertiary", "Terciario", "Terciari" };
-    public static string[] middlecenozoicc = { "Quaternary", "Cuaternario", "Quaternari" };
+    public static string[] tertiary = { "Tertiary", "Terciario", "Terciari" };
+    public static string[] quaternary = { "Quaternary", "Cuaternario", "Quaternari" };
 
     /// <summary>
     /// Trailing space so the attempt count can be appended directly.

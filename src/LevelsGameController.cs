@@ -526,8 +526,8 @@ public class LevelsGameController : MonoBehaviour
         }
         // Instantiate places the menu in world space. Setting localPosition afterwards puts it at
         // (0, 505) relative to the Canvas.
-        GameObject rateM = (GameObject)Instantiate(Resources.Load("RateMenu"), new Vector2(0, 505), Quaternion.identity, GameObject.FindWithTag("Canvas").transform);
-        rateM.transform.localPosition = new Vector2(0, 505);
+        GameObject rateMenu = (GameObject)Instantiate(Resources.Load("RateMenu"), new Vector2(0, 505), Quaternion.identity, GameObject.FindWithTag("Canvas").transform);
+        rateMenu.transform.localPosition = new Vector2(0, 505);
     }
 
     public void OnClickNextLevel()

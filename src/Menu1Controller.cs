@@ -32,31 +32,31 @@ public class Menu1Controller : MonoBehaviour
     /// Only switches sprites on, filling from the first star. A value outside 1 to 3 leaves all
     /// three as authored.
     /// </summary>
-    void SetStarsLevels(int stars, Image starr1, Image starr2, Image starr3)
+    void SetStarsLevels(int stars, Image firstStar, Image secondStar, Image thirdStar)
     {
         if (stars == 3)
         {
-            starr1.sprite = starOn;
-            starr2.sprite = starOn;
-            starr3.sprite = starOn;
+            firstStar.sprite = starOn;
+            secondStar.sprite = starOn;
+            thirdStar.sprite = starOn;
         }
         else if (stars == 2)
         {
-            starr1.sprite = starOn;
-            starr2.sprite = starOn;
+            firstStar.sprite = starOn;
+            secondStar.sprite = starOn;
         }
         else if (stars == 1)
         {
-            starr1.sprite = starOn;
+            firstStar.sprite = starOn;
         }
     }
 
-    void CheckPadlock(int levell, GameObject padlock)
+    void CheckPadlock(int level, GameObject padlock)
     {
         int bestLevel = VariablesManager.ShowBestLevel();
         // A level opens when it is at most two above the best level. With a best level of 1,
         // levels 1 to 3 are open.
-        if (levell <= bestLevel + 2)
+        if (level <= bestLevel + 2)
         {
             padlock.SetActive(false);
         }

@@ -27,34 +27,34 @@ public class Menu2Controller : MonoBehaviour
         CheckPadlock(6, padlock3);
     }
 
-    private void SetStarsLevels(int stars, Image starr1,Image starr2,Image starr3)
+    private void SetStarsLevels(int stars, Image firstStar,Image secondStar,Image thirdStar)
     {
         // Only exact counts 1 to 3 light stars; zero, negative or larger values leave all three
         // sprites unchanged.
         if (stars == 3)
         {
-            starr1.sprite = starOn;
-            starr2.sprite = starOn;
-            starr3.sprite = starOn;
+            firstStar.sprite = starOn;
+            secondStar.sprite = starOn;
+            thirdStar.sprite = starOn;
         }
         else if (stars == 2)
         {
-            starr1.sprite = starOn;
-            starr2.sprite = starOn;
+            firstStar.sprite = starOn;
+            secondStar.sprite = starOn;
         }
         else if (stars == 1)
         {
-            starr1.sprite = starOn;
+            firstStar.sprite = starOn;
         }
     }
 
-    private void CheckPadlock(int levell,GameObject padlock)
+    private void CheckPadlock(int level,GameObject padlock)
     {
         var best = VariablesManager.ShowBestLevel();
         // A level opens once the best level reached is at most two below it, so best 3 unlocks
         // levels 4 and 5 but not 6. A padlock is only ever hidden here, so it stays as placed in
         // the scene when the level is locked.
-        if (levell <= best +2 )
+        if (level <= best +2 )
         {
             padlock.SetActive(false);
         }

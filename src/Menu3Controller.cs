@@ -32,16 +32,16 @@ public class Menu3Controller : MonoBehaviour {
     /// Only the sprite is swapped to starOn. Any count other than 1, 2 or 3, including 0, leaves
     /// all three images as set in the scene.
     /// </summary>
-    private void SetStarsLevels(int stars, Image starr1, Image starr2, Image starr3) {
+    private void SetStarsLevels(int stars, Image firstStar, Image secondStar, Image thirdStar) {
         if (stars == 3) {
-            starr1.sprite = starOn;
-            starr2.sprite = starOn;
-            starr3.sprite = starOn;
+            firstStar.sprite = starOn;
+            secondStar.sprite = starOn;
+            thirdStar.sprite = starOn;
         } else if (stars == 2) {
-            starr1.sprite = starOn;
-            starr2.sprite = starOn;
+            firstStar.sprite = starOn;
+            secondStar.sprite = starOn;
         } else if (stars == 1) {
-            starr1.sprite = starOn;
+            firstStar.sprite = starOn;
         }
     }
 
@@ -49,9 +49,9 @@ public class Menu3Controller : MonoBehaviour {
     /// A level unlocks when it is at most two above the best level. For example, a best of 6
     /// unlocks levels 7 and 8 but not 9. The padlock is only ever hidden here, never shown.
     /// </summary>
-    private void CheckPadlock(int levell, GameObject padlock) {
+    private void CheckPadlock(int level, GameObject padlock) {
         int nivel = VariablesManager.ShowBestLevel();
-        if (levell <= nivel + 2) {
+        if (level <= nivel + 2) {
             padlock.SetActive(false);
         }
     }

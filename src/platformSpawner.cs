@@ -225,22 +225,22 @@ public class platformSpawner : MonoBehaviour{
 
 
     /// <summary>
-    /// Places one pooled item on the anchor given by parentt. Random.Range(1,8) gives 1 to 7: 1 to
+    /// Places one pooled item on the given anchor. Random.Range(1,8) gives 1 to 7: 1 to
     /// 4 are cactus kinds, 5 is a bird, 6 is a coin, 7 places nothing.
     /// </summary>
-    void AparecerEnemigo(GameObject parentt) {
+    void AparecerEnemigo(GameObject anchor) {
         int randomItem = Random.Range(1,8);
         if (randomItem == 1) {
             if (cactusOne1.transform.parent == Camera.main.transform) {
                 // Clearing the parent before setting the new one releases the item from the camera
                 // first; localPosition is then set relative to the anchor.
                 cactusOne1.transform.parent = null;
-                cactusOne1.transform.parent = parentt.transform;
+                cactusOne1.transform.parent = anchor.transform;
                 cactusOne1.transform.localPosition = new Vector3(0, 0, 5);
             }
             else if (cactusOne2.transform.parent == Camera.main.transform) {
                 cactusOne2.transform.parent = null;
-                cactusOne2.transform.parent = parentt.transform;
+                cactusOne2.transform.parent = anchor.transform;
                 cactusOne2.transform.localPosition = new Vector3(0, 0, 5);
             }
             else {
@@ -250,12 +250,12 @@ public class platformSpawner : MonoBehaviour{
         if (randomItem == 2) {
             if (cactusTwo1.transform.parent == Camera.main.transform) {
                 cactusTwo1.transform.parent = null;
-                cactusTwo1.transform.parent = parentt.transform;
+                cactusTwo1.transform.parent = anchor.transform;
                 cactusTwo1.transform.localPosition = new Vector3(0, 0, 5);
             }
             else if (cactusTwo2.transform.parent == Camera.main.transform) {
                 cactusTwo2.transform.parent = null;
-                cactusTwo2.transform.parent = parentt.transform;
+                cactusTwo2.transform.parent = anchor.transform;
                 cactusTwo2.transform.localPosition = new Vector3(0, 0, 5);
             }
             else {
@@ -265,12 +265,12 @@ public class platformSpawner : MonoBehaviour{
         if (randomItem == 3) {
             if (cactusThree1.transform.parent == Camera.main.transform) {
                 cactusThree1.transform.parent = null;
-                cactusThree1.transform.parent = parentt.transform;
+                cactusThree1.transform.parent = anchor.transform;
                 cactusThree1.transform.localPosition = new Vector3(0, 0, 5);
             }
             else if (cactusThree2.transform.parent == Camera.main.transform) {
                 cactusThree2.transform.parent = null;
-                cactusThree2.transform.parent = parentt.transform;
+                cactusThree2.transform.parent = anchor.transform;
                 cactusThree2.transform.localPosition = new Vector3(0, 0, 5);
             }
             else {
@@ -282,7 +282,7 @@ public class platformSpawner : MonoBehaviour{
         else if (randomItem == 4) {
             if (cactusFour1.transform.parent == Camera.main.transform) {
                 cactusFour1.transform.parent = null;
-                cactusFour1.transform.parent = parentt.transform;
+                cactusFour1.transform.parent = anchor.transform;
                 cactusFour1.transform.localPosition = new Vector3(0, 0, 5);
             }
             else {
@@ -296,7 +296,7 @@ public class platformSpawner : MonoBehaviour{
             if (randomBird == 1) {
                 if (birdEnemyAbajo.transform.parent == Camera.main.transform) {
                     birdEnemyAbajo.transform.parent = null;
-                    birdEnemyAbajo.transform.parent = parentt.transform;
+                    birdEnemyAbajo.transform.parent = anchor.transform;
                     birdEnemyAbajo.transform.localPosition = new Vector3(0, -0.25f, 5);
                 }
                 else {
@@ -306,7 +306,7 @@ public class platformSpawner : MonoBehaviour{
             if (randomBird == 2) {
                 if (birdEnemyEnmedio.transform.parent == Camera.main.transform) {
                     birdEnemyEnmedio.transform.parent = null;
-                    birdEnemyEnmedio.transform.parent = parentt.transform;
+                    birdEnemyEnmedio.transform.parent = anchor.transform;
                     birdEnemyEnmedio.transform.localPosition = new Vector3(0, 0.55f, 5);
                 }
                 else {
@@ -316,13 +316,13 @@ public class platformSpawner : MonoBehaviour{
             if (randomBird == 3) {
                 if (birdEnemyArriba.transform.parent == Camera.main.transform) {
                     birdEnemyArriba.transform.parent = null;
-                    birdEnemyArriba.transform.parent = parentt.transform;
+                    birdEnemyArriba.transform.parent = anchor.transform;
                     birdEnemyArriba.transform.localPosition = new Vector3(0, 1.3f, 5);
                 }
                 else {
                     // When no bird from the chosen height upward is free the whole choice is
                     // redrawn; since 6 and 7 end without recursion, this eventually stops.
-                    AparecerEnemigo(parentt);
+                    AparecerEnemigo(anchor);
                  }
             }
         }
@@ -330,7 +330,7 @@ public class platformSpawner : MonoBehaviour{
         if (randomItem == 6) {
             // Coins are new instances, not pooled, and are children of the anchor so they move
             // with the platform.
-            Instantiate(coin, parentt.transform);
+            Instantiate(coin, anchor.transform);
         }
     }
 
