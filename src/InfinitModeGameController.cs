@@ -90,8 +90,8 @@ public class InfinitModeGameController : MonoBehaviour {
 
 	IEnumerator WhiteToBlack(){       
 		float t=0;
-		txtPuntuacioon.GetComponent<Text>().color = Color.white;
-		txtCoinss.GetComponent<Text>().color = Color.white;
+		txtPuntuacioon.color = Color.white;
+		txtCoinss.color = Color.white;
 		moon.SetActive (true);
 		 pause.color = Color.white;
 
@@ -107,8 +107,8 @@ public class InfinitModeGameController : MonoBehaviour {
 
 	IEnumerator BlackToWhite(){
 		float t=0;
-		txtPuntuacioon.GetComponent<Text>().color = Color.black;
-		txtCoinss.GetComponent<Text>().color = Color.black;
+		txtPuntuacioon.color = Color.black;
+		txtCoinss.color = Color.black;
 		pause.color = Color.black;
 		moon.SetActive (false);
 
@@ -702,7 +702,7 @@ public class InfinitModeGameController : MonoBehaviour {
 		txtPuntuacion.gameObject.SetActive (true);
 		txtCoinss.gameObject.transform.parent.gameObject.SetActive (true);
 		GameObject.FindWithTag ("Player").GetComponent<DinoInfinitMode> ().setIntTo0 ();
-		txtPuntuacioon.GetComponent<Text>().color = Color.black;
-		txtCoinss.GetComponent<Text>().color = Color.black;
+		txtPuntuacioon.color = Color.black;
+		txtCoinss.color = Color.black;
 	}
 }

@@ -42,58 +42,58 @@ public class LevelsGameController : MonoBehaviour
             switch (currentLevel)
             {
                 case 1:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.earlyhadean);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.earlyhadean);
                     break;
                 case 2:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.middlehadean);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.middlehadean);
                     break;
                 case 3:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.latehadean);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.latehadean);
                     break;
                 case 4:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.earlyarchean);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.earlyarchean);
                     break;
                 case 5:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.middlearchean);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.middlearchean);
                     break;
                 case 6:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.latearchean);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.latearchean);
                     break;
                 case 7:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.earlyproterozoic);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.earlyproterozoic);
                     break;
                 case 8:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.middleproterozoic);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.middleproterozoic);
                     break;
                 case 9:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.lateproterozoic);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.lateproterozoic);
                     break;
                 case 10:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.earlypaleozoic);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.earlypaleozoic);
                     break;
                 case 11:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.middlepaleozoic);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.middlepaleozoic);
                     break;
                 case 12:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.latepaleozoic);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.latepaleozoic);
                     break;
                 case 13:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.earlymesozoic);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.earlymesozoic);
                     break;
                 case 14:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.middlemesozoic);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.middlemesozoic);
                     break;
                 case 15:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.latemesozoic);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.latemesozoic);
                     break;
                 case 16:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.earlycenozoic);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.earlycenozoic);
                     break;
                 case 17:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.middlecenozoic);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.middlecenozoic);
                     break;
                 case 18:
-                    titleLevel.gameObject.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.latecenozoic);
+                    titleLevel.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.latecenozoic);
                     break;
                 default:
                     break;

@@ -248,8 +248,7 @@ public static class VariablesManager
 		string r = Regex.Replace (t, @"\s+", String.Empty);
 
 		// Only the exact value 1 counts as owned.
-		bool p = (PlayerPrefs.GetInt (r, 0) == 1);
-		return p;
+		return PlayerPrefs.GetInt (r, 0) == 1;
 	}
 
 	/// <summary>
@@ -282,7 +281,7 @@ public static class VariablesManager
 		}
 
 		//Puntuacion total en cada modo
-		if ((int)escena == (int)VariablesManager.Scene.infinitmode) {
+		if (escena == VariablesManager.Scene.infinitmode) {
 			PlayerPrefs.SetInt("totalscoreinfinitmode", PlayerPrefs.GetInt("totalscoreinfinitmode", 0)+score);
 		} else if (escena == VariablesManager.Scene.armageddon) {
 			PlayerPrefs.SetInt("totalscorearmageddon", PlayerPrefs.GetInt("totalscorearmageddon", 0)+score);

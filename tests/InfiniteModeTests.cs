@@ -11,7 +11,7 @@ namespace Tests
 		static readonly string[] enemies = { "CactusOne1", "CactusOne2", "CactusTwo1", "CactusTwo2", "CactusThree1", "CactusThree2", "CactusFour1", "CactusFour2", "BirdEnemyArriba", "BirdEnemyEnmedio", "BirdEnemyAbajo" };
 
 		static int Score => int.Parse(TextOf("TxtScore"));
-		bool Opened(string scene) => Scene == scene || Output.Contains("Scene '" + scene + "'");
+		bool Opened(string scene) => Scene == scene;
 
 		[Fact]
 		public void RunScoresByStagesBringsEnemiesCoinsAndNightAndCountsJumpsAndCrouches()

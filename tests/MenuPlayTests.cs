@@ -9,8 +9,7 @@ namespace Tests
 		static bool Shown(string name) => Find(name) != null;
 		static string SpriteOf(string name) => Get<Image>(name).sprite.name;
 		static float X(string name) => Find(name).transform.localPosition.x;
-		/// <summary>The scene is open, or its load was tried and refused because another issue lays it out.</summary>
-		bool Opened(string scene) => Scene == scene || Output.Contains("Scene '" + scene + "'");
+		bool Opened(string scene) => Scene == scene;
 
 		void Open(string scene)
 		{

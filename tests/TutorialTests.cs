@@ -7,10 +7,6 @@ namespace Tests
 	{
 		static string Say(string[] text) => text[0];
 
-		/// <summary>The scene was opened, or its opening was tried and refused because it is not laid out yet.</summary>
-		void AssertOpened(string scene, int outputBefore)
-			=> Assert.True(Scene == scene || Output.Substring(outputBefore).Contains("'" + scene + "'"), scene + " was not opened");
-
 		/// <summary>From Main's Play to the landed player waiting for the first cactus.</summary>
 		void OpenTutorial()
 		{
@@ -42,14 +38,12 @@ namespace Tests
 			Assert.Equal(1, PlayerPrefs.GetInt("TutorialCompleted"));
 			Do("wait 2");
 			Assert.Equal(Say(LanguageManager.goodluck), TextOf("TxtTutorial"));
-			int mark = Output.Length;
 			Do("wait 2.1");
-			AssertOpened("MenuPlay", mark);
+			Assert.Equal("MenuPlay", Scene);
 
 			Load("Main");
-			mark = Output.Length;
 			Do("click GameController OnClickPlayButton", "wait 0.1");
-			AssertOpened("MenuPlay", mark);
+			Assert.Equal("MenuPlay", Scene);
 			Assert.Empty(Engine.Errors);
 		}
 
