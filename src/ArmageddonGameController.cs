@@ -427,8 +427,7 @@ public class ArmageddonGameController : MonoBehaviour
                 System.DateTime now = System.DateTime.Now;
                 // If the stored time is missing or cannot be parsed, the catch below offers the
                 // continue anyway, so a first-ever continue is never blocked.
-                long temp = Convert.ToInt64(PlayerPrefs.GetString("TimeArmageddonMode"));
-                System.DateTime endTime = System.DateTime.FromBinary(temp);
+                System.DateTime endTime = System.DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("TimeArmageddonMode")));
 
                 if (now.Subtract(endTime).TotalMinutes >= 3)
                 {

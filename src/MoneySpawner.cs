@@ -32,20 +32,17 @@ public class MoneySpawner : MonoBehaviour
     {
         while(true){ 
 
-            float temp = Random.Range(timeToWait[0], timeToWait[1]);
-            yield return new WaitForSeconds(temp);
+            yield return new WaitForSeconds(Random.Range(timeToWait[0], timeToWait[1]));
             // Only 2 and 3 of the values 1 to 7 spawn a coin, so about 2 in 7 checks place one, at
             // the low height -3.8 or the high height -2.6.
             int whereToInstanciate= Random.Range(1, 8);   
             Vector3 positionCoin;
             if(whereToInstanciate == 2){
-                float randomPositionCoint = -3.8f;
-                positionCoin= new Vector3(gameObject.transform.position.x, randomPositionCoint, gameObject.transform.position.z);
+                positionCoin= new Vector3(gameObject.transform.position.x, -3.8f, gameObject.transform.position.z);
                 Instantiate(money, positionCoin, gameObject.transform.rotation);
             }
             else if(whereToInstanciate == 3){
-                float randomPositionCoint = -2.6f;
-                positionCoin= new Vector3(gameObject.transform.position.x, randomPositionCoint, gameObject.transform.position.z);
+                positionCoin= new Vector3(gameObject.transform.position.x, -2.6f, gameObject.transform.position.z);
                 Instantiate(money, positionCoin, gameObject.transform.rotation);
             }
         }
