@@ -11,7 +11,6 @@ namespace Tests
 		static readonly string[] enemies = { "CactusOne1", "CactusOne2", "CactusTwo1", "CactusTwo2", "CactusThree1", "CactusThree2", "CactusFour1", "CactusFour2", "BirdEnemyArriba", "BirdEnemyEnmedio", "BirdEnemyAbajo" };
 
 		static int Score => int.Parse(TextOf("TxtScore"));
-		bool Opened(string scene) => Scene == scene;
 
 		[Fact]
 		public void RunScoresByStagesBringsEnemiesCoinsAndNightAndCountsJumpsAndCrouches()
@@ -119,7 +118,7 @@ namespace Tests
 			Do("key escape"); // back on the offer: no to it, and out to the play menu
 			Assert.Empty(Engine.Errors);
 			Assert.NotEqual(threeMinutesAgo, PlayerPrefs.GetString("TimeInfiniteMode"));
-			Assert.True(Opened("MenuPlay"));
+			Assert.Equal("MenuPlay", Scene);
 		}
 
 		[Fact]

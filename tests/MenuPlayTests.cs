@@ -9,7 +9,6 @@ namespace Tests
 		static bool Shown(string name) => Find(name) != null;
 		static string SpriteOf(string name) => Get<Image>(name).sprite.name;
 		static float X(string name) => Find(name).transform.localPosition.x;
-		bool Opened(string scene) => Scene == scene;
 
 		void Open(string scene)
 		{
@@ -92,12 +91,12 @@ namespace Tests
 		{
 			Open("MenuPlay");
 			Do("click GameController OnClickInfinitMode", "wait 1");
-			Assert.True(Opened("InfiniteMode"));
+			Assert.Equal("InfiniteMode", Scene);
 			Open("MenuPlay");
 			Arrow("OnClickRightArrow");
 			Do("click GameController OnClickArmageddon", "wait 1");
 			Assert.Contains("[progress] " + LanguageManager.GetString(LanguageManager.loading), Output);
-			Assert.True(Opened("Armageddon"));
+			Assert.Equal("Armageddon", Scene);
 			for (int age = 1; age <= 6; age++)
 			{
 				Open("MenuPlay");
@@ -130,7 +129,7 @@ namespace Tests
 			Assert.True(Shown("Padlock7"));
 			int sounds = GameObject.FindWithTag("ButtonSound").GetComponent<AudioSource>().plays;
 			Do("click GameController OnClickLevel7", "wait 1");
-			Assert.False(Opened("Level7"));
+			Assert.NotEqual("Level7", Scene);
 			Assert.Equal(sounds, GameObject.FindWithTag("ButtonSound").GetComponent<AudioSource>().plays);
 		}
 
@@ -149,9 +148,9 @@ namespace Tests
 				Assert.Equal("starOn", SpriteOf("Level" + (first + 1) + "Star1"));
 				Assert.Equal("starOff", SpriteOf("Level" + (first + 1) + "Star2"));
 				Do("click GameController OnClickLevel" + (first + 2), "wait 1");
-				Assert.False(Opened("Level" + (first + 2)));
+				Assert.NotEqual("Level" + (first + 2), Scene);
 				Do("click GameController OnClickLevel" + (first + 1), "wait 1");
-				Assert.True(Opened("Level" + (first + 1)));
+				Assert.Equal("Level" + (first + 1), Scene);
 				Open(age + "LevelsMenu");
 				Do("key escape", "wait 1");
 				Assert.Equal("MenuPlay", Scene);
